@@ -1,0 +1,927 @@
+internal partial class Module1
+{
+    /// <summary>
+    /// Hooks a public instance method of the receiver, named by callback, to the named event of the
+    /// sender. If the event or method name is not found, the lookup yields null and a later step
+    /// throws.
+    /// </summary>
+    internal static void connectNetEventExec(object sender, string eventName, netScriptDelegateEventTarget receiver, string callback)
+    {
+        // GetEvent returns null for an unknown name, so EventHandlerType on the next use throws
+        // NullReferenceException.
+        System.Reflection.EventInfo @event = sender.GetType().GetEvent(eventName);
+        System.Delegate dele;
+        System.Reflection.MethodInfo method = receiver.GetType().GetMethod(callback, System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+        // CreateDelegate binds the method to this receiver instance and throws ArgumentException
+        // if its signature does not match the event's handler type.
+        dele = System.Delegate.CreateDelegate(@event.EventHandlerType, receiver, method);
+        // The receiver gets the sender, event and delegate before the handler is attached, so it
+        // holds what it needs to detach later even if the first raise comes at once.
+        receiver.setup(sender, @event, dele);
+        @event.AddEventHandler(sender, dele);
+    }
+    /// <summary>
+    /// Builds a delegate from a receiver method and stores it in a delegate-typed property of the
+    /// sender. The property type is expected to be generic with the return type as its last
+    /// argument, as in Func&lt;...&gt;.
+    /// </summary>
+    internal static void connectNetDelegateExec(object sender, string eventName, netScriptDelegateFunctionTarget receiver, string callback)
+    {
+        System.Type[] types = null; System.Delegate dele; System.Type type;
+        System.Reflection.PropertyInfo pro = sender.GetType().GetProperty(eventName);
+        type = pro.PropertyType;
+        // The generic arguments of the property type are its parameter types followed by the
+        // return type. For example, Func<int,string,bool> gives [int, string, bool].
+        types = type.GetGenericArguments();
+        // Dropping the last argument leaves only the parameter types, so [int, string, bool]
+        // becomes [int, string] for the method lookup. With no generic arguments the length would
+        // be -1 and Resize throws.
+        System.Array.Resize<System.Type>(ref types, types.Length - 1);
+        // The lookup is by name and exact parameter types. A method with a different parameter
+        // list is not found and yields null.
+        System.Reflection.MethodInfo method = receiver.GetType().GetMethod(callback, types);
+        dele = System.Delegate.CreateDelegate(type, receiver, method);
+        // The receiver is set up before the property is assigned, so the sender cannot call into a
+        // receiver that is not yet prepared.
+        receiver.setup(sender, dele);
+        pro.SetValue(sender, dele, null);
+    }
+    internal static unsafe void ReleaseAeb(std.aeb* e)
+    {
+        eap((std.aen*)e);
+    }
+    internal static unsafe void ReleaseAee(aee* e)
+    {
+        FreeGcHandle((aed*)e);
+    }
+    /// <summary>
+    /// Each bool query marshals its result as a single byte for the native caller.
+    /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsAbstract(cli_system_type* e)
+    {
+        return GetRuntimeTypeTarget((GcHandleGx*)e).IsAbstract;
+    }
+    internal static unsafe void ReleaseAssembly(cli_system_reflection_assembly* e)
+    {
+        eag((gw*)e);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsGeneric(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsGenericType;
+    }
+    internal static unsafe void ReleaseType(cli_system_type* e)
+    {
+        eai((gy*)e);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsArray(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsArray;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsNotPublic(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsNotPublic;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsByRef(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsByRef;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsPointer(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsPointer;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsNestedPrivate(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsNestedPrivate;
+    }
+    /// <summary>
+    /// Unlike IsNotPublic, which is true only for non-public top-level types, this is true for
+    /// every nested type as well, because IsPublic is false for all nested types.
+    /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsNonPublic(cli_system_type* e)
+    {
+        return !GetRuntimeType((GcHandleGx*)e).IsPublic;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsNested(cli_system_type* e)
+    {
+        return GetRuntimeTypeTarget((GcHandleGx*)e).IsNested;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsVisible(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsVisible;
+    }
+    /// <summary>
+    /// IsPublic covers only top-level types, so IsNestedPublic is added to cover public nested
+    /// types too.
+    /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsPublicOrNestedPublic(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsPublic || GetRuntimeType((GcHandleGx*)e).IsNestedPublic;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsSpecialName(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsSpecialName;
+    }
+    /// <summary>
+    /// True if either RTSpecialName or HasSecurity is set in the type's attribute flags.
+    /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsSpecialOrSecured(cli_system_type* e)
+    {
+        return (GetRuntimeType((GcHandleGx*)e).Attributes & (System.Reflection.TypeAttributes.RTSpecialName | System.Reflection.TypeAttributes.HasSecurity)) != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TypeIsEnum(cli_system_type* e)
+    {
+        return GetRuntimeType((GcHandleGx*)e).IsEnum;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool MethodIsStatic(cli_system_reflection_methodbase* e)
+    {
+        return GetMethodBase((GcHandleHf*)e).IsStatic;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool MethodIsPrivate(cli_system_reflection_methodbase* e)
+    {
+        return GetMethodBase((GcHandleHf*)e).IsPrivate;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool MethodIsPublic(cli_system_reflection_methodbase* e)
+    {
+        return GetMethodBase((GcHandleHf*)e).IsPublic;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsPropertyMember(cli_system_reflection_methodinfo* e)
+    {
+        return GetMethodInfo((GcHandleHh*)e).MemberType == System.Reflection.MemberTypes.Property;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsMethodMember(cli_system_reflection_methodinfo* e)
+    {
+        return GetMethodInfo((GcHandleHh*)e).MemberType == System.Reflection.MemberTypes.Method;
+    }
+    /// <summary>
+    /// Each slot holds a GCHandle as a 64-bit value in its first 8 bytes. Free releases the handle,
+    /// and zeroing the slot leaves a null handle rather than a stale one that could be freed twice
+    /// or read after release.
+    /// </summary>
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(aeh* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    /// <summary>
+    /// Allocates a new strong handle and stores it in the slot, so the target stays reachable from
+    /// native memory until the slot is freed. Any handle already in the slot is overwritten, not
+    /// released.
+    /// </summary>
+    internal static unsafe aeh* AllocGcHandle(aeh* e, System.Reflection.MemberTypes t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandle(ParameterInfoHandle* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    internal static unsafe ParameterInfoHandle* AllocGcHandle(ParameterInfoHandle* e, System.Reflection.ParameterInfo[] t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(TypeHandle* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    internal static unsafe TypeHandle* AllocGcHandle(TypeHandle* e, System.Type[] t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    /// <summary>
+    /// The slot must hold an allocated handle. A ParameterModifier comes back as a boxed value, so
+    /// the result is a copy.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.ParameterModifier GetParameterModifier(aea* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.ParameterModifier)gch.Target;
+    }
+    /// <summary>
+    /// The handle is reused and only its target is replaced, so the slot must already hold an
+    /// allocated handle, for example from AllocNullHandle.
+    /// </summary>
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe aea* SetParameterModifier(aea* e, System.Reflection.ParameterModifier t)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Target = t;
+        return e;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandle(aea* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    /// <summary>
+    /// Allocates a handle with a null target, so that later Set calls have a live handle whose
+    /// target they can replace.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe aea* AllocNullHandle(aea* e)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandle(adm* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    /// <summary>
+    /// Allocates a second, independent handle to the same target. Source and copy must each be
+    /// freed on their own, and freeing one leaves the other valid.
+    /// </summary>
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe adm* CopyGcHandle(adm* e, adm* r)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        System.IntPtr hp = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(gch.Target));
+        *((long*)e) = (long)hp.ToPointer();
+        return e;
+    }
+    internal static unsafe adm* AllocGcHandle(adm* e, System.ValueType t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    internal static unsafe void AssignValue(std.GxAllocatorBase* e, GcHandleGx* _Val)
+    {
+        dhn(e, _Val);
+    }
+    /// <summary>
+    /// The cast throws InvalidCastException if the target is not a string. A null target returns
+    /// null.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe string GetString(ObjectRef* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (string)gch.Target;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandle(ObjectRef* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    internal static unsafe ObjectRef* AllocGcHandle(ObjectRef* e, string t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    /// <summary>
+    /// Reads the buffer base address from the first 8 bytes and steps 8 bytes per element. For
+    /// example, _Pos 3 gives base + 24.
+    /// </summary>
+    internal static unsafe ObjectRef* ElementPointer8(std.AerAllocatorBase* e, ulong _Pos)
+    {
+        return (ObjectRef*)(*((long*)e) + (long)(_Pos * 8));
+    }
+    internal static unsafe void SetElementPointer(std.AerAllocatorBase* e, ObjectRef* _Val)
+    {
+        dhp(e, _Val);
+    }
+    internal static unsafe void ResetBuffer(std.AerAllocatorBase* e)
+    {
+        dgt(e);
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Collections.IEnumerable GetEnumerable(EnumerableHandle* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Collections.IEnumerable)gch.Target;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandle(EnumerableHandle* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    /// <summary>
+    /// Gives the copy its own handle to the same enumerable, so the two slots must be freed
+    /// separately.
+    /// </summary>
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe EnumerableHandle* CopyGcHandle(EnumerableHandle* e, EnumerableHandle* r)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        System.IntPtr hp = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(gch.Target));
+        *((long*)e) = (long)hp.ToPointer();
+        return e;
+    }
+    internal static unsafe EnumerableHandle* AllocGcHandle(EnumerableHandle* e, System.Collections.IEnumerable t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe object[] GetObjectArray(AdvItem* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (object[])gch.Target;
+    }
+    /// <summary>
+    /// This does the same as GetObjectArray. The two are interchangeable.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe object[] GetObjectArrayHandle(AdvItem* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (object[])gch.Target;
+    }
+    /// <summary>
+    /// The target is replaced in place, so the slot must already hold a live handle, for example
+    /// from AllocNullHandle. No new handle is allocated.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe AdvItem* SetObjectArray(AdvItem* e, object[] t)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Target = t;
+        return e;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(AdvItem* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe AdvItem* CopyGcHandle(AdvItem* e, AdvItem* r)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        System.IntPtr hp = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(gch.Target));
+        *((long*)e) = (long)hp.ToPointer();
+        return e;
+    }
+    internal static unsafe AdvItem* AllocGcHandle(AdvItem* e, object[] t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe AdvItem* AllocNullHandle(AdvItem* e)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Collections.IEnumerator GetEnumerator(aec* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Collections.IEnumerator)gch.Target;
+    }
+    /// <summary>
+    /// Unlike the other copy helpers, this reuses the destination's existing handle and points it
+    /// at the source's enumerator. The destination must already hold an allocated handle, and both
+    /// slots then share one enumerator object, including its position.
+    /// </summary>
+    internal static unsafe aec* CopyEnumerator(aec* e, aec* r)
+    {
+        System.Collections.IEnumerator t = PeekEnumerator(r);
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Target = t;
+        return e;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(aec* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    internal static unsafe aec* AllocGcHandle(aec* e, System.Collections.IEnumerator t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe aec* AllocNullHandle(aec* e)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    /// <summary>
+    /// The cast throws InvalidCastException if the handle holds a different type.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Dynamic.InvokeMemberBinder GetInvokeBinder(GcHandleHj* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Dynamic.InvokeMemberBinder)gch.Target;
+    }
+    internal static unsafe GcHandleHj* AllocGcHandle(GcHandleHj* e, System.Dynamic.InvokeMemberBinder t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.MethodInfo GetMethodInfo(GcHandleHh* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.MethodInfo)gch.Target;
+    }
+    /// <summary>
+    /// This reads the same handle as GetMethodInfo and returns the same object.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.MethodInfo GetMethodInfoTarget(GcHandleHh* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.MethodInfo)gch.Target;
+    }
+    internal static unsafe GcHandleHh* AllocGcHandle(GcHandleHh* e, System.Reflection.MethodInfo t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.MethodBase GetMethodBase(GcHandleHf* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.MethodBase)gch.Target;
+    }
+    internal static unsafe GcHandleHf* AllocGcHandle(GcHandleHf* e, System.Reflection.MethodBase t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.ParameterInfo GetParameterInfo(GcHandleHd* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.ParameterInfo)gch.Target;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.FieldInfo GetFieldInfo(GcHandleHb* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.FieldInfo)gch.Target;
+    }
+    internal static unsafe GcHandleHb* AllocGcHandle(GcHandleHb* e, System.Reflection.FieldInfo t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.PropertyInfo GetPropertyInfo(GcHandleGz* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.PropertyInfo)gch.Target;
+    }
+    internal static unsafe GcHandleGz* AllocGcHandle(GcHandleGz* e, System.Reflection.PropertyInfo t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Type GetRuntimeType(GcHandleGx* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Type)gch.Target;
+    }
+    /// <summary>
+    /// This reads the same handle as GetRuntimeType and returns the same object.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Type GetRuntimeTypeTarget(GcHandleGx* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Type)gch.Target;
+    }
+    internal static unsafe GcHandleGx* AllocGcHandle(GcHandleGx* e, System.Type t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(aed* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Free();
+        *((long*)e) = 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe aed* CopyGcHandle(aed* e, aed* r)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        System.IntPtr hp = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(gch.Target));
+        *((long*)e) = (long)hp.ToPointer();
+        return e;
+    }
+    /// <summary>
+    /// Boxing the value type means the handle keeps a boxed copy. Later changes to the original
+    /// value are not seen.
+    /// </summary>
+    internal static unsafe aed* AllocGcHandle(aed* e, System.ValueType t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Reflection.Assembly GetAssembly(GcHandleGv* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Reflection.Assembly)gch.Target;
+    }
+    internal static unsafe GcHandleGv* AllocGcHandle(GcHandleGv* e, System.Reflection.Assembly t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe object GetTargetObject(GcHandleGt* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return gch.Target;
+    }
+    /// <summary>
+    /// This does the same as GetTargetObject. Neither one frees the handle.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe object PeekTargetObject(GcHandleGt* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return gch.Target;
+    }
+    /// <summary>
+    /// The slot must already hold a live handle. Only the target changes, and the handle value
+    /// stays the same.
+    /// </summary>
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe GcHandleGt* SetTarget(GcHandleGt* e, object t)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        gch.Target = t;
+        return e;
+    }
+    internal static unsafe GcHandleGt* AllocGcHandle(GcHandleGt* e, object t)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe GcHandleGt* AllocNullHandle(GcHandleGt* e)
+    {
+        System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
+        *((long*)e) = (long)gch.ToPointer();
+        return e;
+    }
+    internal static unsafe void DestroyIm(std.im* e)
+    {
+        dgv(e);
+    }
+    /// <summary>
+    /// Steps 32 bytes per element from the base address stored in the first 8 bytes. For example,
+    /// _Pos 2 gives base + 64.
+    /// </summary>
+    internal static unsafe scriptRuntimeObjectC* ElementPointer32(std.JkContainer* e, ulong _Pos)
+    {
+        return (scriptRuntimeObjectC*)(*((long*)e) + (long)(_Pos * 32));
+    }
+    /// <summary>
+    /// Returns early on self-assignment, because ctv runs on the destination before ctw copies from
+    /// the source. Without the check, the source would be cleared before it is read.
+    /// </summary>
+    internal static unsafe std.EfIterator* AssignFrom(std.EfIterator* e, std.EfIterator* _Right)
+    {
+        if (e == _Right)
+            return e;
+        ctv(e);
+        ctw(e, _Right);
+        return e;
+    }
+    internal static unsafe std.NdAllocator* PassThrough(std.NdAllocator* e)
+    {
+        return e;
+    }
+    internal static unsafe std.AemHandle* ConstructWithArgs(std.AemHandle* e, std.PointerSlot* first, std.AewHandle* second)
+    {
+        ebc((std.aez*)e, first, second);
+        return e;
+    }
+    internal static unsafe std.AeoHandle* ConstructWithArgs(std.AeoHandle* e, std.AexSlot* first, std.AeyHandle* second)
+    {
+        ebd((std.afc*)e, first, second);
+        return e;
+    }
+    /// <summary>
+    /// Always runs ebb. Bit 1 of flags also releases the memory, and bit 4 chooses the sized delete
+    /// with 24 bytes over dyd. Flags 0 runs ebb only and keeps the memory.
+    /// </summary>
+    internal static unsafe void* DestroyWithFlags(scriptObjectDocumentationS* e, uint flags)
+    {
+        ebb(e);
+        if ((flags & 1u) != 0)
+        {
+            if ((flags & 4u) == 0)
+                dyd((void*)e);
+            else
+                delete((void*)e, 24);
+        }
+        return (void*)e;
+    }
+    internal static unsafe void DisposeNoOp(std.OtValue* e)
+    {
+    }
+    internal static unsafe void DisposeNoOp(std.OuValue* e)
+    {
+    }
+    internal static unsafe std.aep* ConstructWithArgs(std.aep* e, std.AexSlot* first, std.AeyHandle* second)
+    {
+        ebd((std.afc*)e, first, second);
+        return e;
+    }
+    internal static unsafe void DisposeNoOp(std.OvValue* e)
+    {
+    }
+    internal static unsafe void DisposeNoOp(std.OyValue* e)
+    {
+    }
+    internal static unsafe std.AdzValue* PassThrough(std.AdzValue* _Val)
+    {
+        return _Val;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Collections.IEnumerator PeekEnumerator(aec* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.Collections.IEnumerator)gch.Target;
+    }
+    /// <summary>
+    /// _Count is in 16-bit chars, so the byte count is twice that. For example, 5 chars move 10
+    /// bytes. Memmove keeps overlapping ranges correct.
+    /// </summary>
+    internal static unsafe ushort* CopyChars(ushort* _First1, ushort* _First2, ulong _Count)
+    {
+        memmove((void*)_First1, (void*)_First2, _Count * 2);
+        return _First1;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.NdAllocator* PassThroughAssign(std.NdAllocator* e, std.NdAllocator* other)
+    {
+        return e;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.NfAllocator* PassThroughAssign(std.NfAllocator* e, std.NfAllocator* other)
+    {
+        return e;
+    }
+    internal static unsafe StringAllocator* AsAfaFromAff(std.StringAllocatorHolder* e)
+    {
+        return (StringAllocator*)e;
+    }
+    internal static unsafe QStringAllocator* AsAfdFromAfg(std.QStringHolder* e)
+    {
+        return (QStringAllocator*)e;
+    }
+    internal static unsafe std.ObjectAllocator* AsAfhFromAes(std.AerAllocatorBase* e)
+    {
+        return (std.ObjectAllocator*)e;
+    }
+    internal static unsafe ScriptAllocatorBase* AsRtFromIm(std.im* e)
+    {
+        return (ScriptAllocatorBase*)e;
+    }
+    internal static unsafe std.ObjectAllocator* AsAfhFromAfi(std.ObjectHolder* e)
+    {
+        return (std.ObjectAllocator*)e;
+    }
+    internal static unsafe ScriptAllocatorBase* AsRtFromTa(std.ta* e)
+    {
+        return (ScriptAllocatorBase*)e;
+    }
+    internal static unsafe std.EfIterator* PassThrough(std.EfIterator* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe GcHandleGx* PassThrough(GcHandleGx* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe ObjectRef* PassThrough(ObjectRef* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.EfIterator* PassThrough2(std.EfIterator* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe void NoOpAssign(std.NdAllocator* _Left, std.NdAllocator* _Right)
+    {
+    }
+    internal static ulong PassThrough(ulong _Len)
+    {
+        return _Len;
+    }
+    internal static unsafe std.AewHandle* PassThrough(std.AewHandle* _Val)
+    {
+        return _Val;
+    }
+    /// <summary>
+    /// The order is ebs on the string allocator part, then ebr on the handle part, the same as in
+    /// the zero-argument overload.
+    /// </summary>
+    internal static unsafe std.AfbHolder* ConstructVariadic(std.AfbHolder* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
+    {
+        std._Zero_then_variadic_args_t _Hidden = *r;
+        ebs((StringAllocator*)e);
+        ebr((std.AewHandle*)e);
+        return e;
+    }
+    internal static unsafe std.AeyHandle* PassThrough(std.AeyHandle* _Val)
+    {
+        return _Val;
+    }
+    /// <summary>
+    /// The order is ebu, then ebt, the same as in the zero-argument QStringHolder overload.
+    /// </summary>
+    internal static unsafe std.AfbHolderAlt* ConstructVariadic(std.AfbHolderAlt* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
+    {
+        std._Zero_then_variadic_args_t _Hidden = *r;
+        ebu((QStringAllocator*)e);
+        ebt((std.AeyHandle*)e);
+        return e;
+    }
+    internal static unsafe std.AdzValue* PassThrough2(std.AdzValue* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe long* AsLongPointer(std.vg* _Source)
+    {
+        return (long*)_Source;
+    }
+    /// <summary>
+    /// Always runs dzc. Bit 1 of flags releases the memory, and bit 4 chooses the sized delete with
+    /// 32 bytes, which matches the 32-byte stride in ElementPointer32.
+    /// </summary>
+    internal static unsafe void* DestroyWithFlags(scriptRuntimeObjectC* e, uint flags)
+    {
+        dzc(e);
+        if ((flags & 1u) != 0)
+        {
+            if ((flags & 4u) == 0)
+                dyd((void*)e);
+            else
+                delete((void*)e, 32);
+        }
+        return (void*)e;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.na* PassThroughAssign(std.na* e, std.na* other)
+    {
+        return e;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.nc* PassThroughAssign(std.nc* e, std.nc* other)
+    {
+        return e;
+    }
+    /// <summary>
+    /// The result is the boxed value held by the handle. The cast throws if the target is not a
+    /// value type, and a null target returns null.
+    /// </summary>
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.ValueType GetValueType(adm* e)
+    {
+        System.IntPtr handle = new System.IntPtr(*(long*)e);
+        System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
+        return (System.ValueType)gch.Target;
+    }
+    internal static unsafe std.ObjectAllocator* PassThrough(std.ObjectAllocator* e)
+    {
+        return e;
+    }
+    internal static unsafe std.StringAllocatorHolder* ConstructVariadic(std.StringAllocatorHolder* e, std._Zero_then_variadic_args_t tag)
+    {
+        ebs((StringAllocator*)e);
+        ebr((std.AewHandle*)e);
+        return e;
+    }
+    internal static unsafe std.QStringHolder* ConstructVariadic(std.QStringHolder* e, std._Zero_then_variadic_args_t tag)
+    {
+        ebu((QStringAllocator*)e);
+        ebt((std.AeyHandle*)e);
+        return e;
+    }
+    internal static unsafe bool* PassThrough(bool* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe PString* PassThrough(PString* _Arg)
+    {
+        return _Arg;
+    }
+}

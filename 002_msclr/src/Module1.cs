@@ -1,0 +1,1103 @@
+internal partial class Module1 {
+    internal static unsafe void* PlaceNewTagged(ulong size, void* _Where, g.__clr_placement_new_t tag) {
+        // Placement form: no memory is allocated here, and the given address is returned
+        // unchanged.
+        return _Where;
+    }
+
+    internal static unsafe void delete(void* pointer, void* place, g.__clr_placement_new_t tag) {
+    }
+
+    /// <summary>
+    /// The size is ignored, and the caller's storage is returned as it is.
+    /// </summary>
+    internal static unsafe void* PlaceNew(ulong _Size, void* _Where) {
+        return _Where;
+    }
+
+    internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self) {
+        __ExceptionPtrDestroy((void*)self);
+    }
+
+    internal static long MaxLongValue() {
+        return long.MaxValue;
+    }
+
+    internal static ulong MaxULongValue() {
+        return ulong.MaxValue;
+    }
+
+    internal static unsafe void* AllocateBytes(ulong _Bytes) {
+        return @new(_Bytes);
+    }
+
+    internal static unsafe void DisposeContainerBase(std._Container_base0* self) {
+    }
+
+    internal static unsafe void SwapContainerBase(std._Container_base0* self, std._Container_base0* other) {
+    }
+
+    internal static unsafe void AdoptContainerAllocator(std._Container_base0* self, std._Fake_allocator* allocator) {
+    }
+
+    internal static unsafe std._Iterator_base12* CopyIteratorBase(std._Iterator_base12* self, std._Iterator_base12* _Right) {
+        *((long*)self) = (*((long*)_Right));
+        return self;
+    }
+
+    internal static unsafe std._Fake_proxy_ptr_impl* InitFakeProxyPtr(std._Fake_proxy_ptr_impl* self, std._Fake_allocator* allocator, std._Container_base0* container) {
+        return self;
+    }
+
+    internal static unsafe void ResetFakeProxyPtr(std._Fake_proxy_ptr_impl* self) {
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe EdPointer* AssignEdPointer(EdPointer* self, EdPointer* other) {
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleHj(GcHandleHj* self) {
+        // The stored 64-bit word is the handle's IntPtr form. It is turned back into a GCHandle so
+        // the handle can be freed.
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        // Free releases the handle's root, so the target can be collected once nothing else
+        // references it. Calling Free on an already-freed handle or on a zero word throws.
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleHj* CopyGcHandleHj(GcHandleHj* self, GcHandleHj* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        // Copying allocates a second, independent handle to the same target instead of sharing the
+        // word. As a result, both the source slot and the destination slot each need their own
+        // Free.
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleHh(GcHandleHh* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleHh* CopyGcHandleHh(GcHandleHh* self, GcHandleHh* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleHf(GcHandleHf* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleHf* CopyGcHandleHf(GcHandleHf* self, GcHandleHf* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleHd(GcHandleHd* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleHd* CopyGcHandleHd(GcHandleHd* self, GcHandleHd* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleHb(GcHandleHb* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleHb* CopyGcHandleHb(GcHandleHb* self, GcHandleHb* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleGz(GcHandleGz* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleGz* CopyGcHandleGz(GcHandleGz* self, GcHandleGz* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleGx(GcHandleGx* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleGx* CopyGcHandleGx(GcHandleGx* self, GcHandleGx* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleGv(GcHandleGv* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleGv* CopyGcHandleGv(GcHandleGv* self, GcHandleGv* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
+    internal static unsafe void FreeGcHandleGt(GcHandleGt* self) {
+        nint handlePtr = new System.IntPtr(*((long*)self));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        handle.Free();
+        *((long*)self) = 0;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe GcHandleGt* CopyGcHandleGt(GcHandleGt* self, GcHandleGt* other) {
+        nint otherPtr = new System.IntPtr(*((long*)other));
+        System.IntPtr newPtr;
+        System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
+        newPtr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(otherHandle.Target);
+        *((long*)self) = (long)newPtr.ToPointer();
+        return self;
+    }
+
+    internal static unsafe void ReleaseIoContainer(IoContainer* self) {
+        ctj(self);
+    }
+
+    internal static unsafe void ReleaseGoContainer(GoContainer* self) {
+        ctm(self);
+    }
+
+    internal static unsafe void ReleaseIwContainer(FuncParameterAllocator* self) {
+        ctp(self);
+    }
+
+    internal static unsafe ulong MaxSizeEf(EfIterator* self) {
+        // This is one less than long.MaxValue, unlike MaxSizeNd, which returns long.MaxValue
+        // itself.
+        return 9223372036854775806;
+    }
+
+    internal static unsafe ulong* PickGreaterULongPtr(ulong* _Left, ulong* _Right) {
+        ulong* result;
+        // Both words are compared as unsigned values. On a tie, the left pointer is returned.
+        if ((ulong)(*((long*)_Left)) >= (ulong)(*((long*)_Right))) {
+            result = _Left;
+        } else {
+            result = _Right;
+        }
+        return result;
+    }
+
+    internal static unsafe sbyte* TakeNjPointer(NjHolder* self) {
+        long pointer;
+        pointer = (*((long*)self));
+        *((long*)self) = 0;
+        return (sbyte*)pointer;
+    }
+
+    internal static unsafe sbyte* GetNjPointer(NjHolder* self) {
+        return (sbyte*)(*((long*)self));
+    }
+
+    internal static unsafe void FreeNjPointer(NjHolder* self) {
+        // The stored word is passed to dya without being cleared here. Calling this twice on the
+        // same holder passes the same value twice.
+        dya((*((long*)self)));
+    }
+
+    internal static unsafe NjHolder* AllocNjPointer(NjHolder* self, ulong _size) {
+        *((long*)self) = (long)dxw(_size);
+        return self;
+    }
+
+    internal static unsafe PfAllocator* CastHwToPf(HwContainer* self) {
+        return (PfAllocator*)self;
+    }
+
+    internal static unsafe PfAllocator* IdentityPf(PfAllocator* self, PfAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe PnAllocator* CastIoToPn(IoContainer* self) {
+        return (PnAllocator*)self;
+    }
+
+    internal static unsafe PnAllocator* CastIoToPnView(IoContainer* self) {
+        return (PnAllocator*)self;
+    }
+
+    internal static unsafe PnAllocator* IdentityPn(PnAllocator* self, PnAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe PtAllocator* CastGoToPt(GoContainer* self) {
+        return (PtAllocator*)self;
+    }
+
+    internal static unsafe PtAllocator* CastGoToPtView(GoContainer* self) {
+        return (PtAllocator*)self;
+    }
+
+    internal static unsafe PtAllocator* IdentityPt(PtAllocator* self, PtAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe FuncParameterAllocator* CastIwToQa(FuncParameterAllocator* self) {
+        return (FuncParameterAllocator*)self;
+    }
+
+    internal static unsafe FuncParameterAllocator* IdentityQa(FuncParameterAllocator* self, FuncParameterAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe QhAllocator* CastJkToQh(JkContainer* self) {
+        return (QhAllocator*)self;
+    }
+
+    internal static unsafe QhAllocator* CastJkToQhView(JkContainer* self) {
+        return (QhAllocator*)self;
+    }
+
+    internal static unsafe QhAllocator* IdentityQh(QhAllocator* self, QhAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe NdAllocator* CastEfToNd(EfIterator* self) {
+        return (NdAllocator*)self;
+    }
+
+    internal static unsafe NdAllocator* CastEfToNdView(EfIterator* self) {
+        return (NdAllocator*)self;
+    }
+
+    internal static unsafe void DisposeOvBxty(OvValue._Bxty* self) {
+    }
+
+    internal static unsafe NdAllocator* IdentityNd(NdAllocator* self, NdAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe ulong MaxSizeNd(NdAllocator* allocator) {
+        return 9223372036854775807;
+    }
+
+    internal static unsafe NfAllocator* CastEgToNf(EgIterator* self) {
+        return (NfAllocator*)self;
+    }
+
+    internal static unsafe NfAllocator* CastEgToNfView(EgIterator* self) {
+        return (NfAllocator*)self;
+    }
+
+    internal static unsafe void DisposeOyBxty(OyValue._Bxty* self) {
+    }
+
+    internal static unsafe NfAllocator* IdentityNf(NfAllocator* self, NfAllocator* _Al) {
+        return self;
+    }
+
+    internal static unsafe void AssignUshort(ushort* _Left, ushort* _Right) {
+        *_Left = *_Right;
+    }
+
+    internal static unsafe PfAllocator* CastRqToPf(RqValue* self) {
+        return (PfAllocator*)self;
+    }
+
+    internal static unsafe PfAllocator* CastHwToPfView(HwContainer* self) {
+        return (PfAllocator*)self;
+    }
+
+    internal static unsafe PnAllocator* CastRuToPn(RuValue* self) {
+        return (PnAllocator*)self;
+    }
+
+    internal static unsafe PnAllocator* CastRuToPnView(RuValue* self) {
+        return (PnAllocator*)self;
+    }
+
+    internal static unsafe PtAllocator* CastRwToPt(RwValue* self) {
+        return (PtAllocator*)self;
+    }
+
+    internal static unsafe PtAllocator* CastRwToPtView(RwValue* self) {
+        return (PtAllocator*)self;
+    }
+
+    internal static unsafe FuncParameterAllocator* CastRxToQa(RxValue* self) {
+        return (FuncParameterAllocator*)self;
+    }
+
+    internal static unsafe FuncParameterAllocator* CastIwToQaView(FuncParameterAllocator* self) {
+        return (FuncParameterAllocator*)self;
+    }
+
+    internal static unsafe QhAllocator* CastScToQh(ScValue* self) {
+        return (QhAllocator*)self;
+    }
+
+    internal static unsafe QhAllocator* CastScToQhView(ScValue* self) {
+        return (QhAllocator*)self;
+    }
+
+    internal static unsafe NdAllocator* CastOtToNd(OtValue* self) {
+        return (NdAllocator*)self;
+    }
+
+    internal static unsafe NdAllocator* CastOtToNdView(OtValue* self) {
+        return (NdAllocator*)self;
+    }
+
+    internal static unsafe void CopyEf(EfIterator* self, EfIterator* _Right) {
+    }
+
+    internal static unsafe void DisposeOvBxtyAlt(OvValue._Bxty* self) {
+    }
+
+    internal static unsafe void DisposeOv(OvValue* self) {
+    }
+
+    internal static unsafe NfAllocator* CastOuToNf(OuValue* self) {
+        return (NfAllocator*)self;
+    }
+
+    internal static unsafe NfAllocator* CastOuToNfView(OuValue* self) {
+        return (NfAllocator*)self;
+    }
+
+    internal static unsafe void CopyEg(EgIterator* self, EgIterator* _Right) {
+    }
+
+    internal static unsafe void DisposeOyBxtyAlt(OyValue._Bxty* self) {
+    }
+
+    internal static unsafe void DisposeOy(OyValue* self) {
+    }
+
+    internal static unsafe void AssignSbyte(sbyte* _Left, sbyte* _Right) {
+        *_Left = *_Right;
+    }
+
+    internal static unsafe PfAllocator* CastRqToPfView(RqValue* self) {
+        return (PfAllocator*)self;
+    }
+
+    internal static unsafe FuncParameterAllocator* CastRxToQaView(RxValue* self) {
+        return (FuncParameterAllocator*)self;
+    }
+
+    internal static unsafe scriptRuntimeObjectC* IdentityRuntimeObject(scriptRuntimeObjectC* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRuntimeObject(QhAllocator* _Al, scriptRuntimeObjectC* _Ptr) {
+        // The flag value 0 is passed to DestroyWithFlags. The allocator argument is not used.
+        DestroyWithFlags(_Ptr, 0u);
+    }
+
+    internal static unsafe ulong* PickSmallerULongPtr(ulong* _Left, ulong* _Right) {
+        ulong* result;
+        // The comparison is written as right >= left, so a tie returns the left pointer. For
+        // example, with 5 and 5 the result is _Left.
+        if ((ulong)(*((long*)_Right)) >= (ulong)(*((long*)_Left))) {
+            result = _Left;
+        } else {
+            result = _Right;
+        }
+        return result;
+    }
+
+    internal static unsafe OvValue* IdentityOv(OvValue* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe NdAllocator* IdentityNdArg(NdAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe OyValue* IdentityOy(OyValue* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe NfAllocator* IdentityNfArg(NfAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe long* CastUoToLong(UoValue* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastUtToLong(UtPointer* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastUuToLong(UuValue* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastUwToLong(UwValue* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastVaToLong(VaValue* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastVbToLong(VbValue* _Source) {
+        return (long*)_Source;
+    }
+
+    internal static unsafe void AssignUshortPtr(ushort** _Obj, ushort** value) {
+        *((long*)_Obj) = (*((long*)value));
+    }
+
+    internal static unsafe ushort* IdentityUshortPtr(ushort* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe sbyte* IdentitySbytePtr(sbyte* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void AssignSbytePtr(sbyte** _Obj, sbyte** value) {
+        *((long*)_Obj) = (*((long*)value));
+    }
+
+    internal static unsafe void AssignUshortPtrAlt(ushort** _Obj, ushort** value) {
+        *((long*)_Obj) = (*((long*)value));
+    }
+
+    internal static unsafe void ResetUshortPtr(ushort** _Obj) {
+    }
+
+    internal static unsafe void ResetSbytePtr(sbyte** _Obj) {
+    }
+
+    internal static unsafe void FreeVp(VpValue* self) {
+        ulong pointer;
+        pointer = (ulong)(*((long*)self));
+        // A zero word means nothing is held, so the release call is skipped.
+        if (pointer != 0) {
+            cts(pointer);
+        }
+    }
+
+    internal static unsafe void FreeVs(VsValue* self) {
+        ulong pointer;
+        pointer = (ulong)(*((long*)self));
+        if (pointer != 0) {
+            ctp(pointer);
+        }
+    }
+
+    internal static unsafe void FreeVt(VtValue* self) {
+        ulong pointer;
+        pointer = (ulong)(*((long*)self));
+        if (pointer != 0) {
+            ctm(pointer);
+        }
+    }
+
+    internal static unsafe void FreeVu(VuValue* self) {
+        ulong pointer;
+        pointer = (ulong)(*((long*)self));
+        if (pointer != 0) {
+            ctj(pointer);
+        }
+    }
+
+    internal static unsafe void FreeVv(VvValue* self) {
+        ulong pointer;
+        pointer = (ulong)(*((long*)self));
+        if (pointer != 0) {
+            ctg(pointer);
+        }
+    }
+
+    internal static unsafe void ReserveHw(HwContainer* self, ulong _Newcapacity) {
+        // The limit 576460752303423487 equals long.MaxValue / 16. Larger capacities are routed to
+        // cxn before cxo is called.
+        if (_Newcapacity > 576460752303423487) {
+            cxn();
+        }
+        cxo(self, _Newcapacity);
+    }
+
+    internal static unsafe void ReserveIo(IoContainer* self, ulong _Newcapacity) {
+        // The limit 768614336404564650 equals long.MaxValue / 12, rounded down.
+        if (_Newcapacity > 768614336404564650) {
+            cxq();
+        }
+        cxr(self, _Newcapacity);
+    }
+
+    internal static unsafe void ReserveGo(GoContainer* self, ulong _Newcapacity) {
+        // The limit 461168601842738790 equals long.MaxValue / 20, rounded down.
+        if (_Newcapacity > 461168601842738790) {
+            cxt();
+        }
+        cxu(self, _Newcapacity);
+    }
+
+    internal static unsafe void ReserveIw(FuncParameterAllocator* self, ulong _Newcapacity) {
+        if (_Newcapacity > 576460752303423487) {
+            cxw();
+        }
+        cxx(self, _Newcapacity);
+    }
+
+    internal static unsafe void ReserveJk(JkContainer* self, ulong _Newcapacity) {
+        if (_Newcapacity > 576460752303423487) {
+            cxz();
+        }
+        cya(self, _Newcapacity);
+    }
+
+    internal static unsafe ulong MaxSizeEg(EgIterator* self) {
+        return 9223372036854775807;
+    }
+
+    internal static unsafe ulong MaxCountHw(HwContainer* self) {
+        // This must match the limit checked in ReserveHw, which is long.MaxValue / 16.
+        return 576460752303423487;
+    }
+
+    internal static unsafe ulong MaxCountIo(IoContainer* self) {
+        // This must match the limit checked in ReserveIo, which is long.MaxValue / 12.
+        return 768614336404564650;
+    }
+
+    internal static unsafe ulong MaxCountGo(GoContainer* self) {
+        // This must match the limit checked in ReserveGo, which is long.MaxValue / 20.
+        return 461168601842738790;
+    }
+
+    internal static unsafe ulong MaxCountIw(FuncParameterAllocator* self) {
+        return 576460752303423487;
+    }
+
+    internal static unsafe ulong MaxCountJk(JkContainer* self) {
+        return 576460752303423487;
+    }
+
+    internal static unsafe ulong MaxValueNf(NfAllocator* allocator) {
+        return ulong.MaxValue;
+    }
+
+    internal static unsafe ulong MaxCountPf(PfAllocator* _Al) {
+        return 576460752303423487;
+    }
+
+    internal static unsafe ulong MaxCountPn(PnAllocator* _Al) {
+        return 768614336404564650;
+    }
+
+    internal static unsafe ulong MaxCountPt(PtAllocator* _Al) {
+        return 461168601842738790;
+    }
+
+    internal static unsafe ulong MaxCountQa(FuncParameterAllocator* _Al) {
+        return 576460752303423487;
+    }
+
+    internal static unsafe ulong MaxCountQh(QhAllocator* _Al) {
+        return 576460752303423487;
+    }
+
+    internal static unsafe GmValue* IdentityGm(GmValue* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe PfAllocator* IdentityPfArg(PfAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS** IdentityBreakPointPtr(scriptDebugC.debugBreakPointS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS* DerefBreakPoint(scriptDebugC.debugBreakPointS** _It) {
+        return (scriptDebugC.debugBreakPointS*)(*((long*)_It));
+    }
+
+    internal static unsafe scriptContainerClassListEntryS* IdentityClassEntry(scriptContainerClassListEntryS* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyClassEntry(PnAllocator* _Al, scriptContainerClassListEntryS* _Ptr) {
+        // The allocator is ignored, and the entry is handed to DeleteClassListEntry with flags set
+        // to 0.
+        DeleteClassListEntry(_Ptr, 0u);
+    }
+
+    internal static unsafe scriptContainerClassListEntryS** IdentityClassEntryPtr(scriptContainerClassListEntryS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptContainerClassListEntryS* DerefClassEntry(scriptContainerClassListEntryS** _It) {
+        return (scriptContainerClassListEntryS*)(*((long*)_It));
+    }
+
+    internal static unsafe PnAllocator* IdentityPnArg(PnAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptContainerClassListEntryS** IdentityClassEntryPtrAlt(scriptContainerClassListEntryS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS* IdentityFunctionEntry(scriptContainerFunctionListEntryS* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyFunctionEntry(PtAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr) {
+        // The allocator is ignored, and the entry is handed to DeleteFunctionListEntry with flags
+        // set to 0.
+        DeleteFunctionListEntry(_Ptr, 0u);
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS** IdentityFunctionEntryPtr(scriptContainerFunctionListEntryS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS* DerefFunctionEntry(scriptContainerFunctionListEntryS** _It) {
+        return (scriptContainerFunctionListEntryS*)(*((long*)_It));
+    }
+
+    internal static unsafe PtAllocator* IdentityPtArg(PtAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS** IdentityFunctionEntryPtrAlt(scriptContainerFunctionListEntryS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe FuncParameterAllocator* IdentityQaArg(FuncParameterAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS** IdentityParamDescPtr(scriptTypeInfoFuncParameterDescS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS* DerefParamDesc(scriptTypeInfoFuncParameterDescS** _It) {
+        return (scriptTypeInfoFuncParameterDescS*)(*((long*)_It));
+    }
+
+    internal static unsafe QhAllocator* IdentityQhArg(QhAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptRuntimeObjectC** IdentityRuntimeObjectPtr(scriptRuntimeObjectC** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptRuntimeObjectC* DerefRuntimeObject(scriptRuntimeObjectC** _It) {
+        return (scriptRuntimeObjectC*)(*((long*)_It));
+    }
+
+    internal static unsafe ushort* AllocUshortBufferGrow(NdAllocator* _Al, ulong* _Capacity) {
+        ulong count;
+        ushort* buffer;
+        *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
+        count = (ulong)(*((long*)_Capacity));
+        buffer = AllocUshortArray(_Al, count);
+        *((long*)_Capacity) = (*((long*)_Capacity)) + -1;
+        return buffer;
+    }
+
+    internal static unsafe NdAllocator* IdentityNdArgAlt(NdAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe sbyte* AllocSbyteBufferGrow(NfAllocator* _Al, ulong* _Capacity) {
+        ulong count;
+        void* memory;
+        *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
+        count = (ulong)(*((long*)_Capacity));
+        // Requests of 4096 bytes or more go through dbu, while smaller non-zero requests use @new.
+        // The memory must later be released along the same path it was allocated on.
+        if (count >= 4096) {
+            memory = dbu(count);
+        } else if (count != 0) {
+            memory = @new(count);
+        } else {
+            // A zero count yields null rather than a zero-length block. This can only happen when
+            // the incremented capacity wraps around to 0.
+            memory = null;
+        }
+        *((long*)_Capacity) = (*((long*)_Capacity)) + -1;
+        return (sbyte*)memory;
+    }
+
+    internal static unsafe void AssignSbytePtrAlt(sbyte** _Obj, sbyte** value) {
+        *((long*)_Obj) = (*((long*)value));
+    }
+
+    internal static unsafe NfAllocator* IdentityNfArgAlt(NfAllocator* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS* IdentityBreakPoint(scriptDebugC.debugBreakPointS* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyBreakPoint(PfAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr) {
+        // The allocator is ignored, and the breakpoint is handed to DeleteBreakPoint with flags
+        // set to 0.
+        DeleteBreakPoint(_Ptr, 0u);
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS* IdentityParamDesc(scriptTypeInfoFuncParameterDescS* _Ptr) {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyParamDesc(FuncParameterAllocator* _Al, scriptTypeInfoFuncParameterDescS* _Ptr) {
+        // The allocator is ignored, and the descriptor is handed to DeleteFuncParameterDesc with
+        // flags set to 0.
+        DeleteFuncParameterDesc(_Ptr, 0u);
+    }
+
+    internal static unsafe ushort** IdentityUshortPtrPtr(ushort** _Val) {
+        return _Val;
+    }
+
+    internal static unsafe ushort** IdentityUshortPtrPtrAlt(ushort** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe sbyte** IdentitySbytePtrPtr(sbyte** _Val) {
+        return _Val;
+    }
+
+    internal static unsafe sbyte** IdentitySbytePtrPtrAlt(sbyte** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe ushort** IdentityUshortPtrPtrAltTwo(ushort** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS* AllocBreakPoints(PfAllocator* _Al, ulong* _Count) {
+        scriptDebugC.debugBreakPointS* result;
+        result = dxm(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe scriptContainerClassListEntryS* AllocClassEntries(PnAllocator* _Al, ulong* _Count) {
+        scriptContainerClassListEntryS* result;
+        result = dxn(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS* AllocFunctionEntries(PtAllocator* _Al, ulong* _Count) {
+        scriptContainerFunctionListEntryS* result;
+        result = dxo(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS* AllocParamDescs(FuncParameterAllocator* _Al, ulong* _Count) {
+        scriptTypeInfoFuncParameterDescS* result;
+        result = dxp(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe scriptRuntimeObjectC* AllocRuntimeObjects(QhAllocator* _Al, ulong* _Count) {
+        scriptRuntimeObjectC* result;
+        result = dxq(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe scriptObjectDocumentationS* IdentityObjectDoc(scriptObjectDocumentationS* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyObjectDoc(scriptObjectDocumentationS* _Obj, scriptObjectDocumentationS* source) {
+        dxr(_Obj, source);
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS** IdentityBreakPointPtrAlt(scriptDebugC.debugBreakPointS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS** IdentityParamDescPtrAlt(scriptTypeInfoFuncParameterDescS** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe scriptRuntimeObjectC** IdentityRuntimeObjectPtrAlt(scriptRuntimeObjectC** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe ushort* AllocUshortBuffer(NdAllocator* _Al, ulong* _Count) {
+        ushort* result;
+        result = AllocUshortArray(_Al, (ulong)(*((long*)_Count)));
+        return result;
+    }
+
+    internal static unsafe sbyte* AllocSbyteBuffer(NfAllocator* _Al, ulong* _Count) {
+        ulong count;
+        void* memory;
+        count = (ulong)(*((long*)_Count));
+        // The same 4096-byte split applies here. The element size is one byte, so the count is
+        // used directly as the byte count.
+        if (count >= 4096) {
+            memory = dbu(count);
+        } else if (count != 0) {
+            memory = @new(count);
+        } else {
+            // A zero count returns null, so callers must accept a null buffer for an empty
+            // request.
+            memory = null;
+        }
+        return (sbyte*)memory;
+    }
+
+    internal static unsafe sbyte** IdentitySbytePtrPtrAltTwo(sbyte** _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void* AllocRawBytes(ulong _Bytes) {
+        // The same size split as the buffer allocators uses the same threshold of 4096 bytes. A
+        // request of 0 bytes returns null.
+        if (_Bytes >= 4096) {
+            return dbu(_Bytes);
+        }
+        if (_Bytes != 0) {
+            return @new(_Bytes);
+        }
+        return null;
+    }
+
+    internal static unsafe ushort* AllocUshortArray(NdAllocator* self, ulong _Count) {
+        ulong byteCount;
+        void* memory;
+        // Counts above long.MaxValue are rejected through crc before multiplying by 2, which keeps
+        // the byte count from wrapping past ulong.MaxValue. For example, 2^63 elements would need
+        // 2^64 bytes, which wraps to 0.
+        if (_Count > 9223372036854775807) {
+            crc();
+        }
+        // Each ushort takes 2 bytes. A count of 2048 becomes 4096 bytes and therefore goes to dbu.
+        byteCount = _Count * 2;
+        // The 4096 threshold applies to the byte count, not to the element count.
+        if (byteCount >= 4096) {
+            memory = dbu(byteCount);
+        } else if (byteCount != 0) {
+            memory = @new(byteCount);
+        } else {
+            memory = null;
+        }
+        return (ushort*)memory;
+    }
+
+    internal static unsafe sbyte* AllocSbyteArray(NfAllocator* self, ulong _Count) {
+        void* memory;
+        // There is no overflow check here, because one element is one byte and the count is
+        // already the byte size.
+        if (_Count >= 4096) {
+            memory = dbu(_Count);
+        } else if (_Count != 0) {
+            memory = @new(_Count);
+        } else {
+            memory = null;
+        }
+        return (sbyte*)memory;
+    }
+
+    internal static unsafe scriptObjectDocumentationS* IdentityObjectDocAlt(scriptObjectDocumentationS* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe scriptDebugC.debugBreakPointS* IdentityBreakPointAlt(scriptDebugC.debugBreakPointS* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyBreakPoint(PfAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr, scriptDebugC.debugBreakPointS* source) {
+        dxs(_Ptr, source);
+    }
+
+    internal static unsafe scriptContainerClassListEntryS* IdentityClassEntryAlt(scriptContainerClassListEntryS* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyClassEntry(PnAllocator* _Al, scriptContainerClassListEntryS* _Ptr, scriptContainerClassListEntryS* source) {
+        dxt(_Ptr, source);
+    }
+
+    internal static unsafe scriptContainerFunctionListEntryS* IdentityFunctionEntryAlt(scriptContainerFunctionListEntryS* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyFunctionEntry(PtAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr, scriptContainerFunctionListEntryS* source) {
+        dxf(_Ptr, source);
+    }
+
+    internal static unsafe scriptTypeInfoFuncParameterDescS* IdentityParamDescAlt(scriptTypeInfoFuncParameterDescS* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyParamDesc(FuncParameterAllocator* _Al, scriptTypeInfoFuncParameterDescS* _Ptr, scriptTypeInfoFuncParameterDescS* source) {
+        dxu(_Ptr, source);
+    }
+
+    internal static unsafe scriptRuntimeObjectC* IdentityRuntimeObjectAlt(scriptRuntimeObjectC* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe void CopyRuntimeObject(QhAllocator* _Al, scriptRuntimeObjectC* _Ptr, scriptRuntimeObjectC* source) {
+        dxg(_Ptr, source);
+    }
+
+    internal static ulong DoubleCountChecked(ulong _Count) {
+        // This uses the same guard as AllocUshortArray, so doubling the count cannot overflow a
+        // ulong.
+        if (_Count > 9223372036854775807) {
+            crc();
+        }
+        return _Count * 2;
+    }
+
+    internal static ulong IdentityCount(ulong _Count) {
+        return _Count;
+    }
+
+    internal static unsafe void* PlaceNewTagged(ulong size, void* _Where, f.__clr_placement_new_t tag) {
+        return _Where;
+    }
+
+    internal static unsafe void delete(void* pointer, void* place, f.__clr_placement_new_t tag) {
+    }
+
+    internal static unsafe void DestroyIteratorBase(std._Iterator_base0* self, void* pointer) {
+    }
+
+    /// <summary>
+    /// This searches depth-first through testType and all of its public nested types, returning the
+    /// first type whose FullName matches. It returns null if none matches.
+    /// </summary>
+    internal static System.Type GetTypeByNameRecursive(System.Type testType, string typeName) {
+        System.Type[] nestedTypes;
+        int index;
+        // The match ignores case. Nested types have a FullName that contains '+', so typeName must
+        // use that form to match a nested type.
+        if (string.Compare(testType.FullName, typeName, System.StringComparison.OrdinalIgnoreCase) == 0) {
+            return testType;
+        }
+        // GetNestedTypes with no arguments returns only public nested types, so non-public nested
+        // types are never reached.
+        nestedTypes = testType.GetNestedTypes();
+        for (index = 0; index < nestedTypes.Length; index++) {
+            System.Type type = GetTypeByNameRecursive(nestedTypes[index], typeName);
+            if (type != null) {
+                return type;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// This resolves a type name first through Type.GetType and then by checking each loaded
+    /// assembly in turn. It returns null if no assembly has the type.
+    /// </summary>
+    internal static System.Type GetTypeByName(string typeName) {
+        System.Reflection.Assembly[] assemblies;
+        int index;
+        System.Reflection.Assembly assembly;
+        // The second argument false means a failed lookup returns null instead of throwing, and
+        // true makes the lookup ignore case.
+        System.Type type = System.Type.GetType(typeName, false, true);
+        if (type != null) {
+            return type;
+        }
+        // Only assemblies that are already loaded are searched, and the first match in
+        // GetAssemblies order wins.
+        assemblies = System.AppDomain.CurrentDomain.GetAssemblies();
+        for (index = 0; index < assemblies.Length; index++) {
+            assembly = assemblies[index];
+            // Dynamic assemblies are skipped during the search, so a type defined only in one of
+            // them is never found here.
+            if (!assembly.IsDynamic) {
+                System.Type type2 = assembly.GetType(typeName, false, true);
+                if (type2 != null) {
+                    return type2;
+                }
+            }
+        }
+        return null;
+    }
+
+    internal static unsafe void CastAdyToAeq(AdyValue* self) {
+        eav((std.aeq*)self);
+    }
+
+    internal static unsafe void ReleaseQString(AdzValue* self) {
+        dyn((QString*)self);
+    }
+}
