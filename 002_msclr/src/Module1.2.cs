@@ -1,3 +1,5 @@
+using std;
+
 internal partial class Module1
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using std;
+
 internal partial class Module1 {
     internal static unsafe void* PlaceNewTagged(ulong size, void* _Where, g.__clr_placement_new_t tag) {
         // Placement form: no memory is allocated here, and the given address is returned
@@ -269,7 +271,7 @@ internal partial class Module1 {
     internal static unsafe void FreeNjPointer(NjHolder* self) {
         // The stored word is passed to dya without being cleared here. Calling this twice on the
         // same holder passes the same value twice.
-        dya((*((long*)self)));
+        dya((void*)(*((long*)self)));
     }
 
     internal static unsafe NjHolder* AllocNjPointer(NjHolder* self, ulong _size) {

@@ -164,3 +164,456 @@ internal struct GcHandleHj
         Module1.FreeGcHandleHj(_This);
     }
 }
+
+// Eight-byte slots whose first word holds a GC handle as an integer, or 0 for none.
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct adm
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct aea
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct aec
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct aed
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct aee
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct aeh
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct AdvItem
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct AdyValue
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct EnumerableHandle
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ObjectRef
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ParameterInfoHandle
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct TypeHandle
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct cli_system_type
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct cli_system_reflection_assembly
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct cli_system_reflection_methodbase
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct cli_system_reflection_methodinfo
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct gw
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct gy
+{
+    private long _handle;
+}
+
+// Eight-byte slots that hold one native pointer.
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct NjHolder
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct UoValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct UtPointer
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct UuValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct UwValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VaValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VbValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VpValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VsValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VtValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VuValue
+{
+    private long _pointer;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct VvValue
+{
+    private long _pointer;
+}
+
+// Vectors: word 0 the first element, word 1 one past the last element, word 2 one past the end
+// of the block. FuncParameterAllocator is also used as its own vector's allocator.
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct HwContainer
+{
+    private long _first;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct IoContainer
+{
+    private long _first;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct GoContainer
+{
+    private long _first;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct FuncParameterAllocator
+{
+    private long _first;
+}
+
+// Tags and stateless allocators: only pointed to or passed, never read.
+[NativeCppClass]
+internal struct PfAllocator
+{
+}
+
+[NativeCppClass]
+internal struct PnAllocator
+{
+}
+
+[NativeCppClass]
+internal struct PtAllocator
+{
+}
+
+[NativeCppClass]
+internal struct QhAllocator
+{
+}
+
+[NativeCppClass]
+internal struct QStringAllocator
+{
+}
+
+[NativeCppClass]
+internal struct StringAllocator
+{
+}
+
+[NativeCppClass]
+internal struct ScriptAllocatorBase
+{
+}
+
+[NativeCppClass]
+internal struct GmValue
+{
+}
+
+[NativeCppClass]
+internal struct PString
+{
+}
+
+[NativeCppClass]
+internal struct RqValue
+{
+}
+
+[NativeCppClass]
+internal struct RuValue
+{
+}
+
+[NativeCppClass]
+internal struct RwValue
+{
+}
+
+[NativeCppClass]
+internal struct RxValue
+{
+}
+
+[NativeCppClass]
+internal struct ScValue
+{
+}
+
+[NativeCppClass]
+internal struct scriptTypeIdT
+{
+}
+
+[NativeCppClass]
+internal struct scriptVMC
+{
+}
+
+[NativeCppClass]
+internal struct netScriptHeapTrackC
+{
+}
+
+[NativeCppClass]
+internal struct p_global_terminate
+{
+}
+
+// Script elements; each holds a GC handle in its first word.
+[NativeCppClass]
+internal struct scriptDebugC
+{
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct debugBreakPointS
+    {
+        private long _handle;
+    }
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+[NativeCppClass]
+internal struct scriptContainerClassListEntryS
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 20)]
+[NativeCppClass]
+internal struct scriptContainerFunctionListEntryS
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[NativeCppClass]
+internal struct scriptTypeInfoFuncParameterDescS
+{
+    private long _handle;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct scriptObjectDocumentationS
+{
+    private long _handle;
+}
+
+namespace q.__l7
+{
+    [NativeCppClass]
+    internal struct aho
+    {
+    }
+}
+
+namespace q.__l10
+{
+    [NativeCppClass]
+    internal struct ahp
+    {
+    }
+}
+
+namespace q.__l13
+{
+    [NativeCppClass]
+    internal struct ahq
+    {
+    }
+}
+
+namespace q.__l16
+{
+    [NativeCppClass]
+    internal struct ahr
+    {
+    }
+}
+
+namespace q.__l19
+{
+    [NativeCppClass]
+    internal struct ahs
+    {
+    }
+}
+
+namespace q.__l22
+{
+    [NativeCppClass]
+    internal struct aht
+    {
+    }
+}
+
+namespace c
+{
+    [NativeCppClass]
+    internal struct __clr_placement_new_t
+    {
+    }
+}
+
+namespace f
+{
+    [NativeCppClass]
+    internal struct __clr_placement_new_t
+    {
+    }
+}
+
+namespace g
+{
+    [NativeCppClass]
+    internal struct __clr_placement_new_t
+    {
+    }
+}
+
+namespace zalrorio
+{
+    [NativeCppClass]
+    internal struct ScriptObjectRef
+    {
+    }
+}

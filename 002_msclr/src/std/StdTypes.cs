@@ -47,6 +47,298 @@ namespace std
             }
         }
     }
+
+    // Vectors: word 0 the first element, word 1 one past the last element, word 2 one past the
+    // end of the block.
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct JkContainer
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct AerAllocatorBase
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct GxAllocatorBase
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct im
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct AewHandle
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct AeyHandle
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct StringAllocatorHolder
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct QStringHolder
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct AfbHolder
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    [NativeCppClass]
+    internal struct AfbHolderAlt
+    {
+        private long _first;
+    }
+
+    // Strings: word 0 the buffer or null, word 1 the length, word 2 the capacity. EfIterator holds
+    // 16-bit chars, EgIterator bytes.
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
+    [NativeCppClass]
+    internal struct EfIterator
+    {
+        private long _buffer;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
+    [NativeCppClass]
+    internal struct EgIterator
+    {
+        private long _buffer;
+    }
+
+    // Pairs of two words.
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct AemHandle
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct AeoHandle
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct aep
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct aez
+    {
+        private long _first;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal struct afc
+    {
+        private long _first;
+    }
+
+    // Eight-byte slots: a pointer, or a GC handle as an integer.
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct AdzValue
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct AexSlot
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct AjuSlot
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct PointerSlot
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct _Iterator_base12
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct aeb
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct aen
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct aeq
+    {
+        private long _value;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct akc
+    {
+        private long _value;
+    }
+
+    // Tags and stateless allocators: only pointed to or passed, never read.
+    [NativeCppClass]
+    internal struct NdAllocator
+    {
+    }
+
+    [NativeCppClass]
+    internal struct NfAllocator
+    {
+    }
+
+    [NativeCppClass]
+    internal struct ObjectAllocator
+    {
+    }
+
+    [NativeCppClass]
+    internal struct ObjectHolder
+    {
+    }
+
+    [NativeCppClass]
+    internal struct OtValue
+    {
+    }
+
+    [NativeCppClass]
+    internal struct OuValue
+    {
+    }
+
+    [NativeCppClass]
+    internal struct OvValue
+    {
+        [NativeCppClass]
+        internal struct _Bxty
+        {
+        }
+    }
+
+    [NativeCppClass]
+    internal struct OyValue
+    {
+        [NativeCppClass]
+        internal struct _Bxty
+        {
+        }
+    }
+
+    [NativeCppClass]
+    internal struct _Container_base0
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _Exact_args_t
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _Fake_allocator
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _Fake_proxy_ptr_impl
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _Iterator_base0
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _One_then_variadic_args_t
+    {
+    }
+
+    [NativeCppClass]
+    internal struct _Zero_then_variadic_args_t
+    {
+    }
+
+    [NativeCppClass]
+    internal struct na
+    {
+    }
+
+    [NativeCppClass]
+    internal struct nc
+    {
+    }
+
+    [NativeCppClass]
+    internal struct ta
+    {
+    }
+
+    [NativeCppClass]
+    internal struct vg
+    {
+    }
 }
 
 namespace std.filesystem
