@@ -13,6 +13,12 @@ public sealed partial class ZalroRioNetObjecScriptWrapper : DynamicObject, IDisp
         FreeTrackedHeap();
     }
 
+    private unsafe void FreeTrackedHeap()
+    {
+        Module1.dyd(track);
+        track = null;
+    }
+
     /// <summary>
     /// Both branches free the tracked heap, so it is released whether this runs from Dispose or
     /// from another path.

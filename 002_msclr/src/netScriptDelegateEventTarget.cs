@@ -24,6 +24,12 @@ public partial class netScriptDelegateEventTarget : IDisposable
         ReleaseTarget();
     }
 
+    private unsafe void ReleaseTarget()
+    {
+        Module1.dyd(target);
+        target = null;
+    }
+
     protected virtual void Dispose(bool isDisposing)
     {
         ReleaseTarget();
