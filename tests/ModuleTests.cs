@@ -71,7 +71,7 @@ namespace ScriptBridge.Tests
             Assert.True(Module1.coz != null);
             Assert.True(Module1.__onexitbegin_app_domain != null);
             Assert.True(Module1.HasLockObject());
-            Assert.True(*Module1.coz == (delegate*<void>)&Module1.RunGlobalCleanupAtExit);
+            Assert.Equal((nint)(delegate*<void>)&Module1.RunGlobalCleanupAtExit, (nint)(*Module1.coz));
             Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
             Assert.True(Module1.__scrt_is_safe_for_managed_code());
         }
