@@ -124,6 +124,7 @@ namespace ScriptBridge.Tests
             Assert.Equal("h\u00e9llo", new string((char*)text));
             context.Dispose();
             Assert.Equal(new[] { "first", "second" }, log);
+            context.Dispose();
         }
     }
 }

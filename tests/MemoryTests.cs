@@ -144,6 +144,7 @@ namespace ScriptBridge.Tests
             FieldInfo field = typeof(NativeBufferHandle).GetField("_ptr", BindingFlags.NonPublic | BindingFlags.Instance);
             field.SetValue(handle, Pointer.Box(buffer, typeof(sbyte*)));
             handle.Dispose();
+            handle.Dispose();
 
             Module1.AllocNjPointer((NjHolder*)&holder, 8);
             Module1.FreeNjPointer((NjHolder*)&holder);

@@ -29,6 +29,7 @@ namespace msclr.interop
             if (bone)
             {
                 Module1.dya((void*)_ptr);
+                _ptr = null;
                 GC.KeepAlive(this);
             }
             else
@@ -77,6 +78,7 @@ namespace msclr.interop
             if (_ip != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
 
