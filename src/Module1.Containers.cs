@@ -229,15 +229,15 @@ internal partial class Module1 {
     }
 
     internal static unsafe void ReleaseIoContainer(IoContainer* self) {
-        ctj(self);
+        FreeClassEntryVector(self);
     }
 
     internal static unsafe void ReleaseGoContainer(GoContainer* self) {
-        ctm(self);
+        FreeFunctionEntryVector(self);
     }
 
     internal static unsafe void ReleaseIwContainer(FuncParameterAllocator* self) {
-        ctp(self);
+        FreeFuncParameterVector(self);
     }
 
     internal static unsafe ulong MaxSizeEf(EfIterator* self) {
@@ -269,13 +269,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe void FreeNjPointer(NjHolder* self) {
-        // The stored word is passed to dya without being cleared here. Calling this twice on the
-        // same holder passes the same value twice.
-        dya((void*)(*((long*)self)));
+        // The stored word is passed to DeleteArray without being cleared here. Calling this twice
+        // on the same holder passes the same value twice.
+        DeleteArray((void*)(*((long*)self)));
     }
 
     internal static unsafe NjHolder* AllocNjPointer(NjHolder* self, ulong _size) {
-        *((long*)self) = (long)dxw(_size);
+        *((long*)self) = (long)NewArray(_size);
         return self;
     }
 
@@ -547,7 +547,7 @@ internal partial class Module1 {
         pointer = (ulong)(*((long*)self));
         // A zero word means nothing is held, so the release call is skipped.
         if (pointer != 0) {
-            cts(pointer);
+            FreeRuntimeObjectVector(pointer);
         }
     }
 
@@ -555,7 +555,7 @@ internal partial class Module1 {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
-            ctp(pointer);
+            FreeFuncParameterVector(pointer);
         }
     }
 
@@ -563,7 +563,7 @@ internal partial class Module1 {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
-            ctm(pointer);
+            FreeFunctionEntryVector(pointer);
         }
     }
 
@@ -571,7 +571,7 @@ internal partial class Module1 {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
-            ctj(pointer);
+            FreeClassEntryVector(pointer);
         }
     }
 
@@ -579,47 +579,47 @@ internal partial class Module1 {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
-            ctg(pointer);
+            FreeBreakPointVector(pointer);
         }
     }
 
     internal static unsafe void ReserveHw(HwContainer* self, ulong _Newcapacity) {
         // The limit 576460752303423487 equals long.MaxValue / 16. Larger capacities are routed to
-        // cxn before cxo is called.
+        // ThrowBreakPointsTooLong before ReallocateBreakPoints is called.
         if (_Newcapacity > 576460752303423487) {
-            cxn();
+            ThrowBreakPointsTooLong();
         }
-        cxo(self, _Newcapacity);
+        ReallocateBreakPoints(self, _Newcapacity);
     }
 
     internal static unsafe void ReserveIo(IoContainer* self, ulong _Newcapacity) {
         // The limit 768614336404564650 equals long.MaxValue / 12, rounded down.
         if (_Newcapacity > 768614336404564650) {
-            cxq();
+            ThrowClassEntriesTooLong();
         }
-        cxr(self, _Newcapacity);
+        ReallocateClassEntries(self, _Newcapacity);
     }
 
     internal static unsafe void ReserveGo(GoContainer* self, ulong _Newcapacity) {
         // The limit 461168601842738790 equals long.MaxValue / 20, rounded down.
         if (_Newcapacity > 461168601842738790) {
-            cxt();
+            ThrowFunctionEntriesTooLong();
         }
-        cxu(self, _Newcapacity);
+        ReallocateFunctionEntries(self, _Newcapacity);
     }
 
     internal static unsafe void ReserveIw(FuncParameterAllocator* self, ulong _Newcapacity) {
         if (_Newcapacity > 576460752303423487) {
-            cxw();
+            ThrowFuncParametersTooLong();
         }
-        cxx(self, _Newcapacity);
+        ReallocateFuncParameters(self, _Newcapacity);
     }
 
     internal static unsafe void ReserveJk(JkContainer* self, ulong _Newcapacity) {
         if (_Newcapacity > 576460752303423487) {
-            cxz();
+            ThrowRuntimeObjectsTooLong();
         }
-        cya(self, _Newcapacity);
+        ReallocateRuntimeObjects(self, _Newcapacity);
     }
 
     internal static unsafe ulong MaxSizeEg(EgIterator* self) {
@@ -784,10 +784,11 @@ internal partial class Module1 {
         void* memory;
         *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
         count = (ulong)(*((long*)_Capacity));
-        // Requests of 4096 bytes or more go through dbu, while smaller non-zero requests use @new.
-        // The memory must later be released along the same path it was allocated on.
+        // Requests of 4096 bytes or more go through AllocateAligned, while smaller non-zero
+        // requests use @new. The memory must later be released along the same path it was allocated
+        // on.
         if (count >= 4096) {
-            memory = dbu(count);
+            memory = AllocateAligned(count);
         } else if (count != 0) {
             memory = @new(count);
         } else {
@@ -849,31 +850,31 @@ internal partial class Module1 {
 
     internal static unsafe scriptDebugC.debugBreakPointS* AllocBreakPoints(PfAllocator* _Al, ulong* _Count) {
         scriptDebugC.debugBreakPointS* result;
-        result = dxm(_Al, (ulong)(*((long*)_Count)));
+        result = AllocateBreakPointArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
     internal static unsafe scriptContainerClassListEntryS* AllocClassEntries(PnAllocator* _Al, ulong* _Count) {
         scriptContainerClassListEntryS* result;
-        result = dxn(_Al, (ulong)(*((long*)_Count)));
+        result = AllocateClassEntryArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
     internal static unsafe scriptContainerFunctionListEntryS* AllocFunctionEntries(PtAllocator* _Al, ulong* _Count) {
         scriptContainerFunctionListEntryS* result;
-        result = dxo(_Al, (ulong)(*((long*)_Count)));
+        result = AllocateFunctionEntryArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
     internal static unsafe scriptTypeInfoFuncParameterDescS* AllocParamDescs(FuncParameterAllocator* _Al, ulong* _Count) {
         scriptTypeInfoFuncParameterDescS* result;
-        result = dxp(_Al, (ulong)(*((long*)_Count)));
+        result = AllocateParamDescArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
     internal static unsafe scriptRuntimeObjectC* AllocRuntimeObjects(QhAllocator* _Al, ulong* _Count) {
         scriptRuntimeObjectC* result;
-        result = dxq(_Al, (ulong)(*((long*)_Count)));
+        result = AllocateRuntimeObjectArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
@@ -882,7 +883,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyObjectDoc(scriptObjectDocumentationS* _Obj, scriptObjectDocumentationS* source) {
-        dxr(_Obj, source);
+        CopyConstructObjectDoc(_Obj, source);
     }
 
     internal static unsafe scriptDebugC.debugBreakPointS** IdentityBreakPointPtrAlt(scriptDebugC.debugBreakPointS** _Arg) {
@@ -910,7 +911,7 @@ internal partial class Module1 {
         // The same 4096-byte split applies here. The element size is one byte, so the count is
         // used directly as the byte count.
         if (count >= 4096) {
-            memory = dbu(count);
+            memory = AllocateAligned(count);
         } else if (count != 0) {
             memory = @new(count);
         } else {
@@ -929,7 +930,7 @@ internal partial class Module1 {
         // The same size split as the buffer allocators uses the same threshold of 4096 bytes. A
         // request of 0 bytes returns null.
         if (_Bytes >= 4096) {
-            return dbu(_Bytes);
+            return AllocateAligned(_Bytes);
         }
         if (_Bytes != 0) {
             return @new(_Bytes);
@@ -940,17 +941,18 @@ internal partial class Module1 {
     internal static unsafe ushort* AllocUshortArray(NdAllocator* self, ulong _Count) {
         ulong byteCount;
         void* memory;
-        // Counts above long.MaxValue are rejected through crc before multiplying by 2, which keeps
-        // the byte count from wrapping past ulong.MaxValue. For example, 2^63 elements would need
-        // 2^64 bytes, which wraps to 0.
+        // Counts above long.MaxValue are rejected through ThrowBadArrayNewLength before multiplying
+        // by 2, which keeps the byte count from wrapping past ulong.MaxValue. For example, 2^63
+        // elements would need 2^64 bytes, which wraps to 0.
         if (_Count > 9223372036854775807) {
-            crc();
+            ThrowBadArrayNewLength();
         }
-        // Each ushort takes 2 bytes. A count of 2048 becomes 4096 bytes and therefore goes to dbu.
+        // Each ushort takes 2 bytes. A count of 2048 becomes 4096 bytes and therefore goes to
+        // AllocateAligned.
         byteCount = _Count * 2;
         // The 4096 threshold applies to the byte count, not to the element count.
         if (byteCount >= 4096) {
-            memory = dbu(byteCount);
+            memory = AllocateAligned(byteCount);
         } else if (byteCount != 0) {
             memory = @new(byteCount);
         } else {
@@ -964,7 +966,7 @@ internal partial class Module1 {
         // There is no overflow check here, because one element is one byte and the count is
         // already the byte size.
         if (_Count >= 4096) {
-            memory = dbu(_Count);
+            memory = AllocateAligned(_Count);
         } else if (_Count != 0) {
             memory = @new(_Count);
         } else {
@@ -982,7 +984,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyBreakPoint(PfAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr, scriptDebugC.debugBreakPointS* source) {
-        dxs(_Ptr, source);
+        CopyConstructBreakPoint(_Ptr, source);
     }
 
     internal static unsafe scriptContainerClassListEntryS* IdentityClassEntryAlt(scriptContainerClassListEntryS* _Arg) {
@@ -990,7 +992,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyClassEntry(PnAllocator* _Al, scriptContainerClassListEntryS* _Ptr, scriptContainerClassListEntryS* source) {
-        dxt(_Ptr, source);
+        CopyConstructClassEntry(_Ptr, source);
     }
 
     internal static unsafe scriptContainerFunctionListEntryS* IdentityFunctionEntryAlt(scriptContainerFunctionListEntryS* _Arg) {
@@ -998,7 +1000,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyFunctionEntry(PtAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr, scriptContainerFunctionListEntryS* source) {
-        dxf(_Ptr, source);
+        CopyConstructFunctionEntry(_Ptr, source);
     }
 
     internal static unsafe scriptTypeInfoFuncParameterDescS* IdentityParamDescAlt(scriptTypeInfoFuncParameterDescS* _Arg) {
@@ -1006,7 +1008,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyParamDesc(FuncParameterAllocator* _Al, scriptTypeInfoFuncParameterDescS* _Ptr, scriptTypeInfoFuncParameterDescS* source) {
-        dxu(_Ptr, source);
+        CopyConstructParamDesc(_Ptr, source);
     }
 
     internal static unsafe scriptRuntimeObjectC* IdentityRuntimeObjectAlt(scriptRuntimeObjectC* _Arg) {
@@ -1014,14 +1016,14 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CopyRuntimeObject(QhAllocator* _Al, scriptRuntimeObjectC* _Ptr, scriptRuntimeObjectC* source) {
-        dxg(_Ptr, source);
+        CopyConstructRuntimeObjectElement(_Ptr, source);
     }
 
     internal static ulong DoubleCountChecked(ulong _Count) {
         // This uses the same guard as AllocUshortArray, so doubling the count cannot overflow a
         // ulong.
         if (_Count > 9223372036854775807) {
-            crc();
+            ThrowBadArrayNewLength();
         }
         return _Count * 2;
     }
@@ -1096,10 +1098,10 @@ internal partial class Module1 {
     }
 
     internal static unsafe void CastAdyToAeq(AdyValue* self) {
-        eav((std.aeq*)self);
+        DestroyHandle((std.aeq*)self);
     }
 
     internal static unsafe void ReleaseQString(AdzValue* self) {
-        dyn((QString*)self);
+        DestroyQString((QString*)self);
     }
 }

@@ -50,7 +50,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseAeb(std.aeb* e)
     {
-        eap((std.aen*)e);
+        DestroyHandle((std.aen*)e);
     }
     internal static unsafe void ReleaseAee(aee* e)
     {
@@ -66,7 +66,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseAssembly(cli_system_reflection_assembly* e)
     {
-        eag((gw*)e);
+        FreeAssemblySlot((AssemblySlot*)e);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsGeneric(cli_system_type* e)
@@ -75,7 +75,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseType(cli_system_type* e)
     {
-        eai((gy*)e);
+        FreeTypeSlot((TypeSlot*)e);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsArray(cli_system_type* e)
@@ -303,7 +303,7 @@ internal partial class Module1
     }
     internal static unsafe void AssignValue(std.GxAllocatorBase* e, GcHandleGx* _Val)
     {
-        dhn(e, _Val);
+        EmplaceBack(e, _Val);
     }
     /// <summary>
     /// The cast throws InvalidCastException if the target is not a string. A null target returns
@@ -341,11 +341,11 @@ internal partial class Module1
     }
     internal static unsafe void SetElementPointer(std.AerAllocatorBase* e, ObjectRef* _Val)
     {
-        dhp(e, _Val);
+        EmplaceBack(e, _Val);
     }
     internal static unsafe void ResetBuffer(std.AerAllocatorBase* e)
     {
-        dgt(e);
+        FreeHandleVector(e);
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe System.Collections.IEnumerable GetEnumerable(EnumerableHandle* e)
@@ -682,7 +682,7 @@ internal partial class Module1
     }
     internal static unsafe void DestroyIm(std.im* e)
     {
-        dgv(e);
+        FreeHandleVector(e);
     }
     /// <summary>
     /// Steps 32 bytes per element from the base address stored in the first 8 bytes. For example,
@@ -693,15 +693,16 @@ internal partial class Module1
         return (scriptRuntimeObjectC*)(*((long*)e) + (long)(_Pos * 32));
     }
     /// <summary>
-    /// Returns early on self-assignment, because ctv runs on the destination before ctw copies from
-    /// the source. Without the check, the source would be cleared before it is read.
+    /// Returns early on self-assignment, because FreeWideString runs on the destination before
+    /// CopyConstructWideString copies from the source. Without the check, the source would be
+    /// cleared before it is read.
     /// </summary>
     internal static unsafe std.EfIterator* AssignFrom(std.EfIterator* e, std.EfIterator* _Right)
     {
         if (e == _Right)
             return e;
-        ctv(e);
-        ctw(e, _Right);
+        FreeWideString(e);
+        CopyConstructWideString(e, _Right);
         return e;
     }
     internal static unsafe std.NdAllocator* PassThrough(std.NdAllocator* e)
@@ -710,25 +711,26 @@ internal partial class Module1
     }
     internal static unsafe std.AemHandle* ConstructWithArgs(std.AemHandle* e, std.PointerSlot* first, std.AewHandle* second)
     {
-        ebc((std.aez*)e, first, second);
+        ConstructPair((std.aez*)e, first, second);
         return e;
     }
     internal static unsafe std.AeoHandle* ConstructWithArgs(std.AeoHandle* e, std.AexSlot* first, std.AeyHandle* second)
     {
-        ebd((std.afc*)e, first, second);
+        ConstructPair((std.afc*)e, first, second);
         return e;
     }
     /// <summary>
-    /// Always runs ebb. Bit 1 of flags also releases the memory, and bit 4 chooses the sized delete
-    /// with 24 bytes over dyd. Flags 0 runs ebb only and keeps the memory.
+    /// Always runs DestroyObjectDoc. Bit 1 of flags also releases the memory, and bit 4 chooses the
+    /// sized delete with 24 bytes over the plain one. Flags 0 runs DestroyObjectDoc only and keeps
+    /// the memory.
     /// </summary>
     internal static unsafe void* DestroyWithFlags(scriptObjectDocumentationS* e, uint flags)
     {
-        ebb(e);
+        DestroyObjectDoc(e);
         if ((flags & 1u) != 0)
         {
             if ((flags & 4u) == 0)
-                dyd((void*)e);
+                delete((void*)e);
             else
                 delete((void*)e, 24);
         }
@@ -742,7 +744,7 @@ internal partial class Module1
     }
     internal static unsafe std.aep* ConstructWithArgs(std.aep* e, std.AexSlot* first, std.AeyHandle* second)
     {
-        ebd((std.afc*)e, first, second);
+        ConstructPair((std.afc*)e, first, second);
         return e;
     }
     internal static unsafe void DisposeNoOp(std.OvValue* e)
@@ -833,14 +835,14 @@ internal partial class Module1
         return _Val;
     }
     /// <summary>
-    /// The order is ebs on the string allocator part, then ebr on the handle part, the same as in
-    /// the zero-argument overload.
+    /// The order is ConstructAllocator on the string allocator part, then ConstructEmptyVector on
+    /// the handle part, the same as in the zero-argument overload.
     /// </summary>
     internal static unsafe std.AfbHolder* ConstructVariadic(std.AfbHolder* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
         std._Zero_then_variadic_args_t _Hidden = *r;
-        ebs((StringAllocator*)e);
-        ebr((std.AewHandle*)e);
+        ConstructAllocator((StringAllocator*)e);
+        ConstructEmptyVector((std.AewHandle*)e);
         return e;
     }
     internal static unsafe std.AeyHandle* PassThrough(std.AeyHandle* _Val)
@@ -848,13 +850,14 @@ internal partial class Module1
         return _Val;
     }
     /// <summary>
-    /// The order is ebu, then ebt, the same as in the zero-argument QStringHolder overload.
+    /// The order is ConstructAllocator, then ConstructEmptyVector, the same as in the zero-argument
+    /// QStringHolder overload.
     /// </summary>
     internal static unsafe std.AfbHolderAlt* ConstructVariadic(std.AfbHolderAlt* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
         std._Zero_then_variadic_args_t _Hidden = *r;
-        ebu((QStringAllocator*)e);
-        ebt((std.AeyHandle*)e);
+        ConstructAllocator((QStringAllocator*)e);
+        ConstructEmptyVector((std.AeyHandle*)e);
         return e;
     }
     internal static unsafe std.AdzValue* PassThrough2(std.AdzValue* _Val)
@@ -866,16 +869,16 @@ internal partial class Module1
         return (long*)_Source;
     }
     /// <summary>
-    /// Always runs dzc. Bit 1 of flags releases the memory, and bit 4 chooses the sized delete with
-    /// 32 bytes, which matches the 32-byte stride in ElementPointer32.
+    /// Always runs ReleaseRuntimeObject. Bit 1 of flags releases the memory, and bit 4 chooses the
+    /// sized delete with 32 bytes, which matches the 32-byte stride in ElementPointer32.
     /// </summary>
     internal static unsafe void* DestroyWithFlags(scriptRuntimeObjectC* e, uint flags)
     {
-        dzc(e);
+        ReleaseRuntimeObject(e);
         if ((flags & 1u) != 0)
         {
             if ((flags & 4u) == 0)
-                dyd((void*)e);
+                delete((void*)e);
             else
                 delete((void*)e, 32);
         }
@@ -908,14 +911,14 @@ internal partial class Module1
     }
     internal static unsafe std.StringAllocatorHolder* ConstructVariadic(std.StringAllocatorHolder* e, std._Zero_then_variadic_args_t tag)
     {
-        ebs((StringAllocator*)e);
-        ebr((std.AewHandle*)e);
+        ConstructAllocator((StringAllocator*)e);
+        ConstructEmptyVector((std.AewHandle*)e);
         return e;
     }
     internal static unsafe std.QStringHolder* ConstructVariadic(std.QStringHolder* e, std._Zero_then_variadic_args_t tag)
     {
-        ebu((QStringAllocator*)e);
-        ebt((std.AeyHandle*)e);
+        ConstructAllocator((QStringAllocator*)e);
+        ConstructEmptyVector((std.AeyHandle*)e);
         return e;
     }
     internal static unsafe bool* PassThrough(bool* _Arg)

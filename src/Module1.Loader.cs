@@ -1,4 +1,4 @@
-using b;
+using CrtImplementationDetails;
 using std;
 using System;
 using System.Runtime.CompilerServices;
@@ -121,37 +121,37 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void RunGlobalCleanup()
     {
-        mzRunGlobalCleanupFor((void*)cmj);
+        mzRunGlobalCleanupFor((void*)GlobalObject);
     }
 
     internal static void RunGlobalCleanupFromTerminate(p_global_terminate* e)
     {
-        mzRunGlobalCleanupFor((void*)cmj);
+        mzRunGlobalCleanupFor((void*)GlobalObject);
     }
 
     internal static void RunGlobalCleanupAtExit()
     {
-        mzRunGlobalCleanupFor((void*)cmj);
+        mzRunGlobalCleanupFor((void*)GlobalObject);
     }
 
     internal static void ThrowNestedLoadException(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void AddUninitializerHandler(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     internal static bool __scrt_is_safe_for_managed_code()
@@ -176,17 +176,17 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static bool ShouldRunCleanup()
+    internal static bool IsStartupPending()
     {
         // Either branch alone is enough. The second branch also requires native startup to be back
         // at uninitialized.
-        return (dvj() && !cmr)
-            || (dvk() && !cmx && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+        return (HasProcessStartup() && !ProcessInitialized)
+            || (HasNativeStartup() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
 
     internal static bool GetInitializedFlag()
     {
-        return cmp;
+        return AppDomainInitialized;
     }
 
     /// <summary>
@@ -194,46 +194,46 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ResetActiveDomainCount()
     {
-        ExitListCount = 0;
+        ActiveDomainCount = 0;
     }
 
     internal static void ResetShutdownFlag()
     {
-        CrtStartupFlag = 0;
+        ShutdownFlag = 0;
     }
 
     internal static void ResetIsInitialized()
     {
-        InitCompleted = false;
+        IsInitialized = false;
     }
 
     internal static void ResetThreadProgress()
     {
-        ShutdownProgress = b.Progress.notStarted;
+        ShutdownProgress = CrtImplementationDetails.Progress.notStarted;
     }
 
     internal static void ResetStartupProgress()
     {
-        PendingAtExitProgress = b.Progress.notStarted;
+        PendingAtExitProgress = CrtImplementationDetails.Progress.notStarted;
     }
 
     internal static void ResetModuleProgress()
     {
-        CleanupProgress = b.Progress.notStarted;
+        CleanupProgress = CrtImplementationDetails.Progress.notStarted;
     }
 
     internal static void ResetExitProgress()
     {
-        PendingTerminateProgress = b.Progress.notStarted;
+        PendingTerminateProgress = CrtImplementationDetails.Progress.notStarted;
     }
 
     [SecuritySafeCritical]
-    internal static void FailLoadInDefaultDomain(b.LanguageSupport* e)
+    internal static void LoadDefaultDomain(CrtImplementationDetails.LanguageSupport* e)
     {
         // The message is stored before the next call, so it is already in place if that call
         // fails.
         SetErrorMessage((ObjectRef*)e, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dvn();
+        InitializeDefaultDomain();
     }
 
     [SecurityCritical]
@@ -246,17 +246,18 @@ internal unsafe partial class Module1
     internal static int ExitCallbackHandler(void* cookie)
     {
         _exit_callback();
-        cmr = false;
-        // _cexit and the state reset run only while cmu is set, and cmu is cleared straight after,
-        // so they run at most once until it is set again. cmr and cmx are cleared on every call,
-        // and the result is always 0.
-        if (cmu)
+        ProcessInitialized = false;
+        // _cexit and the state reset run only while NativeExitPending is set, and NativeExitPending
+        // is cleared straight after, so they run at most once until it is set again.
+        // ProcessInitialized and NativeInitialized are cleared on every call, and the result is
+        // always 0.
+        if (NativeExitPending)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            cmu = false;
+            NativeExitPending = false;
         }
-        cmx = false;
+        NativeInitialized = false;
         return 0;
     }
 
@@ -267,34 +268,34 @@ internal unsafe partial class Module1
     {
         // The exchange lets only the first caller through, even when several threads raise the
         // event at once. Later calls find the flag at 1 and do nothing until ResetShutdownFlag
-        // sets it back to 0. A zero ExitListCount skips everything.
-        if (ExitListCount != 0 && Interlocked.Exchange(ref CrtStartupFlag, 1) == 0)
+        // sets it back to 0. A zero ActiveDomainCount skips everything.
+        if (ActiveDomainCount != 0 && Interlocked.Exchange(ref ShutdownFlag, 1) == 0)
         {
             // The count is decremented before the callback runs. Only the caller that takes it to
             // zero runs the final step, and it does so after the callback.
-            bool last = Interlocked.Decrement(ref cms) == 0;
+            bool last = Interlocked.Decrement(ref LoadedInstances) == 0;
             RunAppExitCallback();
             if (last)
             {
-                dwe();
+                UninitializeDefaultDomain();
             }
         }
     }
 
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void CleanupAfterFailure(b.LanguageSupport* e, Exception innerException)
+    internal static void CleanupAfterFailure(CrtImplementationDetails.LanguageSupport* e, Exception innerException)
     {
         // A failure during cleanup is rethrown as a nested load exception that carries the
         // original exception as well. The bare catch covers non-Exception throws and passes null
         // as the nested exception.
         try
         {
-            bool last = Interlocked.Decrement(ref cms) == 0;
+            bool last = Interlocked.Decrement(ref LoadedInstances) == 0;
             RunAppExitCallback();
             if (last)
             {
-                dwe();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception nested)
@@ -308,21 +309,21 @@ internal unsafe partial class Module1
     }
 
     [SecurityCritical]
-    internal static b.LanguageSupport* InitLanguageSupport(b.LanguageSupport* e)
+    internal static CrtImplementationDetails.LanguageSupport* InitLanguageSupport(CrtImplementationDetails.LanguageSupport* e)
     {
         AllocGcHandle((ObjectRef*)e);
         return e;
     }
 
     [SecurityCritical]
-    internal static void FreeLanguageSupport(b.LanguageSupport* e)
+    internal static void FreeLanguageSupport(CrtImplementationDetails.LanguageSupport* e)
     {
         FreeGcHandle((ObjectRef*)e);
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal static void LoadModuleWithHandling(b.LanguageSupport* e)
+    internal static void LoadModuleWithHandling(CrtImplementationDetails.LanguageSupport* e)
     {
         // The flag records whether the count was raised, so a failure before the increment never
         // decrements it.
@@ -341,10 +342,10 @@ internal unsafe partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref cms);
+                Interlocked.Increment(ref LoadedInstances);
                 incremented = true;
             }
-            dwb(e);
+            InitializeModule(e);
         }
         catch (Exception ex)
         {
@@ -397,9 +398,9 @@ internal unsafe partial class Module1
     internal static ValueType GetCurrentHandleTarget()
     {
         // Returns null when no handle is stored, otherwise the GCHandle boxed as a ValueType.
-        if (ExitContext != null)
+        if (LockHandle != null)
         {
-            return GCHandle.FromIntPtr(new IntPtr(ExitContext));
+            return GCHandle.FromIntPtr(new IntPtr(LockHandle));
         }
         return null;
     }
@@ -407,49 +408,49 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static void SetCurrentHandle(object value)
     {
-        ExitContext = null;
-        dwo(value);
+        LockHandle = null;
+        SetLockHandle(value);
     }
 
     [SecurityCritical]
     internal static bool HasLockObject()
     {
-        return dwp() != null;
+        return GetLockObject() != null;
     }
 
     [SecurityCritical]
     internal static void EnterLockDepth()
     {
-        // The first enter creates the lock object and zeroes the depth before the increment, so
-        // the depth starts at 1. Each exit decrements it, and dwq runs when it reaches 0.
+        // The first enter creates the lock object and zeroes the depth before the increment, so the
+        // depth starts at 1. Each exit decrements it, and FreeLockHandle runs when it reaches 0.
         if (!HasLockObject())
         {
             SetCurrentHandle(new object());
-            ExitState = 0;
+            LockDepth = 0;
         }
-        ExitState = ExitState + 1;
+        LockDepth = LockDepth + 1;
     }
 
     [SecurityCritical]
     internal static void ExitLockDepth()
     {
-        ExitState = ExitState - 1;
-        if (ExitState == 0)
+        LockDepth = LockDepth - 1;
+        if (LockDepth == 0)
         {
-            dwq();
+            FreeLockHandle();
         }
     }
 
     [SecurityCritical]
     internal static void MonitorEnterLock()
     {
-        Monitor.Enter(dwp());
+        Monitor.Enter(GetLockObject());
     }
 
     [SecurityCritical]
     internal static void MonitorExitLock()
     {
-        Monitor.Exit(dwp());
+        Monitor.Exit(GetLockObject());
     }
 
     [SecurityCritical]
@@ -500,9 +501,9 @@ internal unsafe partial class Module1
             // 256 bytes hold 32 eight-byte function pointers (32 × 8 = 256), hence the capacity of
             // 32. Begin and end both start at the block, so the list starts empty.
             IntPtr block = Marshal.AllocHGlobal(256);
-            coz = (delegate*<void>*)EncodePointer(block.ToPointer());
-            cpd = coz;
-            cpa = 32ul;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(block.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32ul;
             result = 1;
         }
         return result;
@@ -525,7 +526,7 @@ internal unsafe partial class Module1
 
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [SecurityCritical]

@@ -6,7 +6,7 @@ internal unsafe partial class Module1
     /// The module-level object that the RunGlobalCleanup entry points release; null until
     /// something sets it.
     /// </summary>
-    internal static void* cmj;
+    internal static void* GlobalObject;
 
     /// <summary>
     /// Loads the module as a mixed-mode module is loaded, with the load error message held in a
@@ -15,7 +15,7 @@ internal unsafe partial class Module1
     [ModuleInitializer]
     internal static void LoadModule()
     {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         InitLanguageSupport(&languageSupport);
         try
         {
@@ -57,7 +57,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Destroys the value; bit 1 of flags also frees its memory, and bit 4 chooses the sized
-    /// delete over dyd, as DestroyWithFlags does.
+    /// delete over the plain one, as DestroyWithFlags does.
     /// </summary>
     private static void* DeleteHandleValue(void* self, uint flags, ulong size)
     {
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
         if ((flags & 1u) != 0)
         {
             if ((flags & 4u) == 0)
-                dyd(self);
+                delete(self);
             else
                 delete(self, size);
         }
@@ -74,73 +74,73 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A block for count elements of the given size; a count whose byte size would pass
-    /// long.MaxValue goes to crc first.
+    /// long.MaxValue goes to ThrowBadArrayNewLength first.
     /// </summary>
     private static void* AllocElements(ulong count, ulong size)
     {
         if (count > long.MaxValue / size)
         {
-            crc();
+            ThrowBadArrayNewLength();
         }
         return AllocRawBytes(count * size);
     }
 
-    internal static void dyu(scriptStringC* self, scriptStringC* other)
+    internal static void CopyConstructScriptString(scriptStringC* self, scriptStringC* other)
     {
         CopyHandleValue(self, other, 8);
     }
 
-    internal static void dyv(scriptStringC* self)
+    internal static void DestroyScriptString(scriptStringC* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void fyq(scriptRuntimeObjectC* self, scriptRuntimeObjectC* other)
+    internal static void CopyConstructRuntimeObject(scriptRuntimeObjectC* self, scriptRuntimeObjectC* other)
     {
         CopyHandleValue(self, other, 32);
     }
 
-    internal static void dxg(scriptRuntimeObjectC* self, scriptRuntimeObjectC* other)
+    internal static void CopyConstructRuntimeObjectElement(scriptRuntimeObjectC* self, scriptRuntimeObjectC* other)
     {
-        fyq(self, other);
+        CopyConstructRuntimeObject(self, other);
     }
 
-    internal static void dzc(scriptRuntimeObjectC* self)
+    internal static void ReleaseRuntimeObject(scriptRuntimeObjectC* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void dxr(scriptObjectDocumentationS* self, scriptObjectDocumentationS* other)
+    internal static void CopyConstructObjectDoc(scriptObjectDocumentationS* self, scriptObjectDocumentationS* other)
     {
         CopyHandleValue(self, other, 24);
     }
 
-    internal static void ebb(scriptObjectDocumentationS* self)
+    internal static void DestroyObjectDoc(scriptObjectDocumentationS* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void dxs(scriptDebugC.debugBreakPointS* self, scriptDebugC.debugBreakPointS* other)
+    internal static void CopyConstructBreakPoint(scriptDebugC.debugBreakPointS* self, scriptDebugC.debugBreakPointS* other)
     {
         CopyHandleValue(self, other, 16);
     }
 
-    internal static void dxt(scriptContainerClassListEntryS* self, scriptContainerClassListEntryS* other)
+    internal static void CopyConstructClassEntry(scriptContainerClassListEntryS* self, scriptContainerClassListEntryS* other)
     {
         CopyHandleValue(self, other, 12);
     }
 
-    internal static void dxf(scriptContainerFunctionListEntryS* self, scriptContainerFunctionListEntryS* other)
+    internal static void CopyConstructFunctionEntry(scriptContainerFunctionListEntryS* self, scriptContainerFunctionListEntryS* other)
     {
         CopyHandleValue(self, other, 20);
     }
 
-    internal static void dxu(scriptTypeInfoFuncParameterDescS* self, scriptTypeInfoFuncParameterDescS* other)
+    internal static void CopyConstructParamDesc(scriptTypeInfoFuncParameterDescS* self, scriptTypeInfoFuncParameterDescS* other)
     {
         CopyHandleValue(self, other, 16);
     }
 
-    internal static void dxy(mzComVariantC* self)
+    internal static void ClearComVariant(mzComVariantC* self)
     {
         DestroyHandleWord(self);
     }
@@ -165,37 +165,37 @@ internal unsafe partial class Module1
         return DeleteHandleValue(self, flags, 16);
     }
 
-    internal static scriptDebugC.debugBreakPointS* dxm(PfAllocator* self, ulong _Count)
+    internal static scriptDebugC.debugBreakPointS* AllocateBreakPointArray(PfAllocator* self, ulong _Count)
     {
         return (scriptDebugC.debugBreakPointS*)AllocElements(_Count, 16);
     }
 
-    internal static scriptContainerClassListEntryS* dxn(PnAllocator* self, ulong _Count)
+    internal static scriptContainerClassListEntryS* AllocateClassEntryArray(PnAllocator* self, ulong _Count)
     {
         return (scriptContainerClassListEntryS*)AllocElements(_Count, 12);
     }
 
-    internal static scriptContainerFunctionListEntryS* dxo(PtAllocator* self, ulong _Count)
+    internal static scriptContainerFunctionListEntryS* AllocateFunctionEntryArray(PtAllocator* self, ulong _Count)
     {
         return (scriptContainerFunctionListEntryS*)AllocElements(_Count, 20);
     }
 
-    internal static scriptTypeInfoFuncParameterDescS* dxp(FuncParameterAllocator* self, ulong _Count)
+    internal static scriptTypeInfoFuncParameterDescS* AllocateParamDescArray(FuncParameterAllocator* self, ulong _Count)
     {
         return (scriptTypeInfoFuncParameterDescS*)AllocElements(_Count, 16);
     }
 
-    internal static scriptRuntimeObjectC* dxq(QhAllocator* self, ulong _Count)
+    internal static scriptRuntimeObjectC* AllocateRuntimeObjectArray(QhAllocator* self, ulong _Count)
     {
         return (scriptRuntimeObjectC*)AllocElements(_Count, 32);
     }
 
-    internal static void eag(gw* self)
+    internal static void FreeAssemblySlot(AssemblySlot* self)
     {
         FreeGcHandleGv((GcHandleGv*)self);
     }
 
-    internal static void eai(gy* self)
+    internal static void FreeTypeSlot(TypeSlot* self)
     {
         FreeGcHandleGx((GcHandleGx*)self);
     }

@@ -13,7 +13,7 @@ internal struct mzComVariantC
     [SpecialName]
     public unsafe static void ClearVariant(mzComVariantC* _This)
     {
-        Module1.dxy(_This);
+        Module1.ClearComVariant(_This);
     }
 }
 
@@ -32,14 +32,14 @@ internal struct scriptStringC
     {
         if (_This != null)
         {
-            Module1.dyu(_This, _Right);
+            Module1.CopyConstructScriptString(_This, _Right);
         }
     }
 
     [SpecialName]
     public unsafe static void Destroy(scriptStringC* _This)
     {
-        Module1.dyv(_This);
+        Module1.DestroyScriptString(_This);
     }
 }
 
@@ -280,14 +280,14 @@ internal struct cli_system_reflection_methodinfo
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct gw
+internal struct AssemblySlot
 {
     private long _handle;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct gy
+internal struct TypeSlot
 {
     private long _handle;
 }

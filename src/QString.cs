@@ -29,13 +29,13 @@ internal struct QString
     {
         if (_This != null)
         {
-            Module1.fys(_This, _Right);
+            Module1.CopyConstructQString(_This, _Right);
         }
     }
 
     [SpecialName]
     public unsafe static void Destroy(QString* _This)
     {
-        Module1.dyn(_This);
+        Module1.DestroyQString(_This);
     }
 }

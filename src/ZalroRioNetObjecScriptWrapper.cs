@@ -15,7 +15,7 @@ public sealed partial class ZalroRioNetObjecScriptWrapper : DynamicObject, IDisp
 
     private unsafe void FreeTrackedHeap()
     {
-        Module1.dyd(track);
+        Module1.delete(track);
         track = null;
     }
 

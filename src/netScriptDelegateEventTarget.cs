@@ -26,7 +26,7 @@ public partial class netScriptDelegateEventTarget : IDisposable
 
     private unsafe void ReleaseTarget()
     {
-        Module1.dyd(target);
+        Module1.delete(target);
         target = null;
     }
 

@@ -20,13 +20,13 @@ public struct scriptRuntimeObjectC
 	{
 		if (_This != null)
 		{
-			Module1.fyq(_This, _Right);
+			Module1.CopyConstructRuntimeObject(_This, _Right);
 		}
 	}
 
 	[SpecialName]
 	public unsafe static void Release(scriptRuntimeObjectC* _This)
 	{
-		Module1.dzc(_This);
+		Module1.ReleaseRuntimeObject(_This);
 	}
 }

@@ -11,12 +11,12 @@ internal unsafe partial class Module1
         return NativeMemory.Alloc((nuint)size);
     }
 
-    internal static void* dbu(ulong size)
+    internal static void* AllocateAligned(ulong size)
     {
         return NativeMemory.AlignedAlloc((nuint)size, 32);
     }
 
-    internal static void dyd(void* block)
+    internal static void delete(void* block)
     {
         NativeMemory.Free(block);
     }
@@ -26,12 +26,12 @@ internal unsafe partial class Module1
         NativeMemory.Free(block);
     }
 
-    internal static sbyte* dxw(ulong size)
+    internal static sbyte* NewArray(ulong size)
     {
         return (sbyte*)NativeMemory.Alloc((nuint)size);
     }
 
-    internal static void dya(void* block)
+    internal static void DeleteArray(void* block)
     {
         NativeMemory.Free(block);
     }
@@ -47,7 +47,7 @@ internal unsafe partial class Module1
         }
         else if (bytes != 0)
         {
-            dyd(block);
+            delete(block);
         }
     }
 

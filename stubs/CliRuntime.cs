@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// A handle word holding the message a failed load reports.
@@ -89,78 +89,78 @@ internal enum __scrt_native_startup_state
 
 internal unsafe partial class Module1
 {
-    internal static int ExitListCount;
-    internal static int CrtStartupFlag;
-    internal static int cms;
-    internal static int ExitState;
-    internal static bool InitCompleted;
-    internal static bool cmp;
-    internal static bool cmr;
-    internal static bool cmu;
-    internal static bool cmx;
-    internal static void* ExitContext;
-    internal static b.Progress ShutdownProgress;
-    internal static b.Progress PendingAtExitProgress;
-    internal static b.Progress CleanupProgress;
-    internal static b.Progress PendingTerminateProgress;
-    internal static delegate*<void>* coz;
-    internal static delegate*<void>* cpd;
-    internal static ulong cpa;
+    internal static int ActiveDomainCount;
+    internal static int ShutdownFlag;
+    internal static int LoadedInstances;
+    internal static int LockDepth;
+    internal static bool IsInitialized;
+    internal static bool AppDomainInitialized;
+    internal static bool ProcessInitialized;
+    internal static bool NativeExitPending;
+    internal static bool NativeInitialized;
+    internal static void* LockHandle;
+    internal static CrtImplementationDetails.Progress ShutdownProgress;
+    internal static CrtImplementationDetails.Progress PendingAtExitProgress;
+    internal static CrtImplementationDetails.Progress CleanupProgress;
+    internal static CrtImplementationDetails.Progress PendingTerminateProgress;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static delegate*<void>* __onexitend_m;
+    internal static ulong __exit_list_size;
     internal static delegate*<void>* __onexitbegin_app_domain;
     internal static delegate*<void>* __onexitend_app_domain;
     internal static ulong __exit_list_size_app_domain;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
 
-    internal static bool dvj()
+    internal static bool HasProcessStartup()
     {
         return true;
     }
 
-    internal static bool dvk()
+    internal static bool HasNativeStartup()
     {
         return true;
     }
 
-    internal static void dvn()
+    internal static void InitializeDefaultDomain()
     {
-        if (dvk() && !cmx && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+        if (HasNativeStartup() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
         {
-            PendingTerminateProgress = b.Progress.started;
+            PendingTerminateProgress = CrtImplementationDetails.Progress.started;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-            cmu = true;
-            cmx = true;
+            NativeExitPending = true;
+            NativeInitialized = true;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-            PendingTerminateProgress = b.Progress.finished;
+            PendingTerminateProgress = CrtImplementationDetails.Progress.finished;
         }
-        if (dvj() && !cmr)
+        if (HasProcessStartup() && !ProcessInitialized)
         {
-            PendingAtExitProgress = b.Progress.started;
+            PendingAtExitProgress = CrtImplementationDetails.Progress.started;
             _initatexit_m();
             RegisterAtExit();
-            cmr = true;
-            PendingAtExitProgress = b.Progress.finished;
+            ProcessInitialized = true;
+            PendingAtExitProgress = CrtImplementationDetails.Progress.finished;
         }
     }
 
-    internal static void dwb(b.LanguageSupport* e)
+    internal static void InitializeModule(CrtImplementationDetails.LanguageSupport* e)
     {
-        if (ShouldRunCleanup())
+        if (IsStartupPending())
         {
-            FailLoadInDefaultDomain(e);
+            LoadDefaultDomain(e);
         }
-        CleanupProgress = b.Progress.started;
+        CleanupProgress = CrtImplementationDetails.Progress.started;
         _initatexit_app_domain();
-        cmp = true;
-        CleanupProgress = b.Progress.finished;
-        ExitListCount = 1;
-        InitCompleted = true;
-        ShutdownProgress = b.Progress.started;
+        AppDomainInitialized = true;
+        CleanupProgress = CrtImplementationDetails.Progress.finished;
+        ActiveDomainCount = 1;
+        IsInitialized = true;
+        ShutdownProgress = CrtImplementationDetails.Progress.started;
         AddUninitializerHandler(OnProcessExitEvent);
-        ShutdownProgress = b.Progress.finished;
+        ShutdownProgress = CrtImplementationDetails.Progress.finished;
     }
 
-    internal static void dwe()
+    internal static void UninitializeDefaultDomain()
     {
         ExitCallbackHandler(null);
     }
@@ -168,20 +168,20 @@ internal unsafe partial class Module1
     internal static int _atexit_m(delegate*<void> function)
     {
         // A full list doubles its block; the entries keep their order.
-        if ((ulong)(cpd - coz) == cpa)
+        if ((ulong)(__onexitend_m - __onexitbegin_m) == __exit_list_size)
         {
-            coz = (delegate*<void>*)Marshal.ReAllocHGlobal((IntPtr)coz, (IntPtr)(long)(cpa * 2 * 8)).ToPointer();
-            cpd = coz + cpa;
-            cpa = cpa * 2;
+            __onexitbegin_m = (delegate*<void>*)Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_m, (IntPtr)(long)(__exit_list_size * 2 * 8)).ToPointer();
+            __onexitend_m = __onexitbegin_m + __exit_list_size;
+            __exit_list_size = __exit_list_size * 2;
         }
-        *cpd = function;
-        cpd = cpd + 1;
+        *__onexitend_m = function;
+        __onexitend_m = __onexitend_m + 1;
         return 0;
     }
 
     internal static void _exit_callback()
     {
-        RunExitList(ref coz, ref cpd, ref cpa);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size);
     }
 
     internal static void _app_exit_callback()
@@ -211,23 +211,23 @@ internal unsafe partial class Module1
         RunGlobalCleanup();
     }
 
-    internal static void dwo(object value)
+    internal static void SetLockHandle(object value)
     {
-        ExitContext = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+        LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object dwp()
+    internal static object GetLockObject()
     {
-        if (ExitContext == null)
+        if (LockHandle == null)
         {
             return null;
         }
-        return GCHandle.FromIntPtr((IntPtr)ExitContext).Target;
+        return GCHandle.FromIntPtr((IntPtr)LockHandle).Target;
     }
 
-    internal static void dwq()
+    internal static void FreeLockHandle()
     {
-        GCHandle.FromIntPtr((IntPtr)ExitContext).Free();
-        ExitContext = null;
+        GCHandle.FromIntPtr((IntPtr)LockHandle).Free();
+        LockHandle = null;
     }
 }

@@ -6,32 +6,32 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static void crc()
+    internal static void ThrowBadArrayNewLength()
     {
         throw new OverflowException("bad array new length");
     }
 
-    internal static void cxn()
+    internal static void ThrowBreakPointsTooLong()
     {
         throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
     }
 
-    internal static void cxq()
+    internal static void ThrowClassEntriesTooLong()
     {
         throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
     }
 
-    internal static void cxt()
+    internal static void ThrowFunctionEntriesTooLong()
     {
         throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
     }
 
-    internal static void cxw()
+    internal static void ThrowFuncParametersTooLong()
     {
         throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
     }
 
-    internal static void cxz()
+    internal static void ThrowRuntimeObjectsTooLong()
     {
         throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
     }
@@ -76,80 +76,80 @@ internal unsafe partial class Module1
         words[2] = 0;
     }
 
-    internal static void cxo(HwContainer* self, ulong _Newcapacity)
+    internal static void ReallocateBreakPoints(HwContainer* self, ulong _Newcapacity)
     {
         ReserveVector<PfAllocator, scriptDebugC.debugBreakPointS>(CastHwToPf(self), _Newcapacity, &AllocBreakPoints);
     }
 
-    internal static void cxr(IoContainer* self, ulong _Newcapacity)
+    internal static void ReallocateClassEntries(IoContainer* self, ulong _Newcapacity)
     {
         ReserveVector<PnAllocator, scriptContainerClassListEntryS>(CastIoToPn(self), _Newcapacity, &AllocClassEntries);
     }
 
-    internal static void cxu(GoContainer* self, ulong _Newcapacity)
+    internal static void ReallocateFunctionEntries(GoContainer* self, ulong _Newcapacity)
     {
         ReserveVector<PtAllocator, scriptContainerFunctionListEntryS>(CastGoToPt(self), _Newcapacity, &AllocFunctionEntries);
     }
 
-    internal static void cxx(FuncParameterAllocator* self, ulong _Newcapacity)
+    internal static void ReallocateFuncParameters(FuncParameterAllocator* self, ulong _Newcapacity)
     {
         ReserveVector<FuncParameterAllocator, scriptTypeInfoFuncParameterDescS>(self, _Newcapacity, &AllocParamDescs);
     }
 
-    internal static void cya(std.JkContainer* self, ulong _Newcapacity)
+    internal static void ReallocateRuntimeObjects(std.JkContainer* self, ulong _Newcapacity)
     {
         ReserveVector<QhAllocator, scriptRuntimeObjectC>(CastJkToQh(self), _Newcapacity, &AllocRuntimeObjects);
     }
 
-    internal static void ctg(ulong vector)
+    internal static void FreeBreakPointVector(ulong vector)
     {
         ReleaseVector<PfAllocator, scriptDebugC.debugBreakPointS>(CastHwToPf((HwContainer*)vector), &DestroyBreakPoint);
-        dyd((void*)vector);
+        delete((void*)vector);
     }
 
-    internal static void ctj(IoContainer* self)
+    internal static void FreeClassEntryVector(IoContainer* self)
     {
         ReleaseVector<PnAllocator, scriptContainerClassListEntryS>(CastIoToPn(self), &DestroyClassEntry);
     }
 
-    internal static void ctj(ulong vector)
+    internal static void FreeClassEntryVector(ulong vector)
     {
-        ctj((IoContainer*)vector);
-        dyd((void*)vector);
+        FreeClassEntryVector((IoContainer*)vector);
+        delete((void*)vector);
     }
 
-    internal static void ctm(GoContainer* self)
+    internal static void FreeFunctionEntryVector(GoContainer* self)
     {
         ReleaseVector<PtAllocator, scriptContainerFunctionListEntryS>(CastGoToPt(self), &DestroyFunctionEntry);
     }
 
-    internal static void ctm(ulong vector)
+    internal static void FreeFunctionEntryVector(ulong vector)
     {
-        ctm((GoContainer*)vector);
-        dyd((void*)vector);
+        FreeFunctionEntryVector((GoContainer*)vector);
+        delete((void*)vector);
     }
 
-    internal static void ctp(FuncParameterAllocator* self)
+    internal static void FreeFuncParameterVector(FuncParameterAllocator* self)
     {
         ReleaseVector<FuncParameterAllocator, scriptTypeInfoFuncParameterDescS>(self, &DestroyParamDesc);
     }
 
-    internal static void ctp(ulong vector)
+    internal static void FreeFuncParameterVector(ulong vector)
     {
-        ctp((FuncParameterAllocator*)vector);
-        dyd((void*)vector);
+        FreeFuncParameterVector((FuncParameterAllocator*)vector);
+        delete((void*)vector);
     }
 
-    internal static void cts(ulong vector)
+    internal static void FreeRuntimeObjectVector(ulong vector)
     {
         ReleaseVector<QhAllocator, scriptRuntimeObjectC>(CastJkToQh((std.JkContainer*)vector), &DestroyRuntimeObject);
-        dyd((void*)vector);
+        delete((void*)vector);
     }
 
     /// <summary>
     /// Frees the wide string's buffer, which holds capacity + 1 chars, and empties the string.
     /// </summary>
-    internal static void ctv(std.EfIterator* self)
+    internal static void FreeWideString(std.EfIterator* self)
     {
         long* words = (long*)self;
         FreeBlock((void*)words[0], (ulong)(words[2] + 1) * 2);
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
         words[2] = 0;
     }
 
-    internal static void ctw(std.EfIterator* e, std.EfIterator* r)
+    internal static void CopyConstructWideString(std.EfIterator* e, std.EfIterator* r)
     {
         long* words = (long*)e;
         ulong length = (ulong)((long*)r)[1];
@@ -194,66 +194,66 @@ internal unsafe partial class Module1
         return (long*)words[1] - 1;
     }
 
-    internal static void dhp(std.AerAllocatorBase* self, ObjectRef* _Val)
+    internal static void EmplaceBack(std.AerAllocatorBase* self, ObjectRef* _Val)
     {
         CopyHandleValue(AppendHandleSlot((long*)self), _Val, 8);
     }
 
-    internal static void dhn(std.GxAllocatorBase* self, GcHandleGx* _Val)
+    internal static void EmplaceBack(std.GxAllocatorBase* self, GcHandleGx* _Val)
     {
         CopyGcHandleGx((GcHandleGx*)AppendHandleSlot((long*)self), _Val);
     }
 
-    internal static void dgt(std.AerAllocatorBase* self)
+    internal static void FreeHandleVector(std.AerAllocatorBase* self)
     {
         ReleaseVector<long, long>((long*)self, &DestroyHandleSlot);
     }
 
-    internal static void dgv(std.im* self)
+    internal static void FreeHandleVector(std.im* self)
     {
         ReleaseVector<long, long>((long*)self, &DestroyHandleSlot);
     }
 
-    internal static void ebs(StringAllocator* self)
+    internal static void ConstructAllocator(StringAllocator* self)
     {
     }
 
-    internal static void ebu(QStringAllocator* self)
+    internal static void ConstructAllocator(QStringAllocator* self)
     {
     }
 
-    internal static void ebr(std.AewHandle* self)
+    internal static void ConstructEmptyVector(std.AewHandle* self)
     {
         ((long*)self)[0] = 0;
         ((long*)self)[1] = 0;
         ((long*)self)[2] = 0;
     }
 
-    internal static void ebt(std.AeyHandle* self)
+    internal static void ConstructEmptyVector(std.AeyHandle* self)
     {
         ((long*)self)[0] = 0;
         ((long*)self)[1] = 0;
         ((long*)self)[2] = 0;
     }
 
-    internal static void ebc(std.aez* self, std.PointerSlot* first, std.AewHandle* second)
+    internal static void ConstructPair(std.aez* self, std.PointerSlot* first, std.AewHandle* second)
     {
         ((long*)self)[0] = *(long*)first;
         ((long*)self)[1] = *(long*)second;
     }
 
-    internal static void ebd(std.afc* self, std.AexSlot* first, std.AeyHandle* second)
+    internal static void ConstructPair(std.afc* self, std.AexSlot* first, std.AeyHandle* second)
     {
         ((long*)self)[0] = *(long*)first;
         ((long*)self)[1] = *(long*)second;
     }
 
-    internal static void eap(std.aen* self)
+    internal static void DestroyHandle(std.aen* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void eav(std.aeq* self)
+    internal static void DestroyHandle(std.aeq* self)
     {
         DestroyHandleWord(self);
     }
@@ -263,17 +263,17 @@ internal unsafe partial class Module1
         DestroyHandleWord(self);
     }
 
-    internal static void dxc(std.filesystem.PathBuffer* self)
+    internal static void DestroyPath(std.filesystem.PathBuffer* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void dxd(std.filesystem.PathBuffer* self, std.filesystem.PathBuffer* other)
+    internal static void CopyConstructPath(std.filesystem.PathBuffer* self, std.filesystem.PathBuffer* other)
     {
         CopyHandleValue(self, other, 48);
     }
 
-    internal static void dmr(std.NativeValueWrapper* self, std.NativeValueWrapper* other)
+    internal static void CopyConstructNativeValue(std.NativeValueWrapper* self, std.NativeValueWrapper* other)
     {
         CopyHandleValue(self, other, 8);
     }

@@ -75,8 +75,8 @@ namespace ScriptBridge.Tests
             Assert.Equal("hello", Read(source));
             foreach (long* words in new[] { (IntPtr)source, (IntPtr)used, (IntPtr)empty })
             {
-                Module1.ctv((std.EfIterator*)words);
-                Module1.dyd(words);
+                Module1.FreeWideString((std.EfIterator*)words);
+                Module1.delete(words);
             }
         }
 

@@ -68,10 +68,10 @@ namespace ScriptBridge.Tests
         public void LoadingTheAssemblyStartedTheModule()
         {
             Assert.True(Module1.GetInitializedFlag());
-            Assert.True(Module1.coz != null);
+            Assert.True(Module1.__onexitbegin_m != null);
             Assert.True(Module1.__onexitbegin_app_domain != null);
             Assert.True(Module1.HasLockObject());
-            Assert.Equal((nint)(delegate*<void>)&Module1.RunGlobalCleanupAtExit, (nint)(*Module1.coz));
+            Assert.Equal((nint)(delegate*<void>)&Module1.RunGlobalCleanupAtExit, (nint)(*Module1.__onexitbegin_m));
             Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
             Assert.True(Module1.__scrt_is_safe_for_managed_code());
         }
@@ -83,7 +83,7 @@ namespace ScriptBridge.Tests
             {
                 long* value = stackalloc long[1];
                 *value = (long)GCHandle.ToIntPtr(GCHandle.Alloc("module object"));
-                Module1.cmj = value;
+                Module1.GlobalObject = value;
                 Module1.LoadModule();
                 Module1._atexit_m(&First);
                 for (int index = 0; index < 32; index++)
@@ -97,7 +97,7 @@ namespace ScriptBridge.Tests
                 Assert.Equal("second", Calls[0]);
                 Assert.Equal("first", Calls[33]);
                 Assert.Equal(0, *value);
-                Assert.True(Module1.coz == null);
+                Assert.True(Module1.__onexitbegin_m == null);
                 Assert.True(Module1.__onexitbegin_app_domain == null);
                 Assert.False(Module1.HasLockObject());
                 Assert.Equal(__scrt_native_startup_state.uninitialized, Module1.__scrt_current_native_startup_state);
@@ -115,7 +115,7 @@ namespace ScriptBridge.Tests
                 Module1.RunGlobalCleanup();
                 long* value = stackalloc long[1];
                 *value = (long)GCHandle.ToIntPtr(GCHandle.Alloc("module object"));
-                Module1.cmj = value;
+                Module1.GlobalObject = value;
                 Module1.RunGlobalCleanup();
                 Assert.Equal(0, *value);
                 Module1.RunGlobalCleanupFromTerminate(null);
@@ -129,22 +129,22 @@ namespace ScriptBridge.Tests
         {
             using (new UnloadedModule())
             {
-                b.LanguageSupport* support = stackalloc b.LanguageSupport[1];
+                CrtImplementationDetails.LanguageSupport* support = stackalloc CrtImplementationDetails.LanguageSupport[1];
                 Module1.InitLanguageSupport(support);
                 // A lock handle that is no live handle makes the start-up fail.
-                Module1.ExitContext = (void*)1;
-                var failed = Assert.Throws<b.ModuleLoadException>(() => Module1.LoadModuleWithHandling(support));
+                Module1.LockHandle = (void*)1;
+                var failed = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Module1.LoadModuleWithHandling(support));
                 Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", failed.Message);
                 Assert.IsType<NullReferenceException>(failed.InnerException);
-                Assert.Equal(0, Module1.cms);
-                Assert.False(Module1.cmx);
+                Assert.Equal(0, Module1.LoadedInstances);
+                Assert.False(Module1.NativeInitialized);
 
                 // When the clean-up fails too, both exceptions are kept.
                 var list = (delegate*<void>*)Marshal.AllocHGlobal(8);
                 *list = &Throw;
                 Module1.__onexitbegin_app_domain = list;
                 Module1.__onexitend_app_domain = list + 1;
-                var nested = Assert.Throws<b.ModuleLoadExceptionHandlerException>(() => Module1.LoadModuleWithHandling(support));
+                var nested = Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(() => Module1.LoadModuleWithHandling(support));
                 Assert.IsType<NullReferenceException>(nested.InnerException);
                 Assert.IsType<TimeoutException>(nested.NestedException);
                 Marshal.FreeHGlobal((IntPtr)list);

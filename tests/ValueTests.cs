@@ -110,7 +110,7 @@ namespace ScriptBridge.Tests
                 if (flags == 0)
                 {
                     Assert.Equal(0, *(long*)value);
-                    Module1.dyd(value);
+                    Module1.delete(value);
                 }
             }
             var entry = (scriptContainerFunctionListEntryS*)Module1.@new(20);

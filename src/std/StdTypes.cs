@@ -43,7 +43,7 @@ namespace std
             // A null destination makes the copy a no-op.
             if (_This != null)
             {
-                Module1.dmr(_This, _Right);
+                Module1.CopyConstructNativeValue(_This, _Right);
             }
         }
     }
@@ -359,14 +359,14 @@ namespace std.filesystem
         {
             if (_This != null)
             {
-                Module1.dxd(_This, _Right);
+                Module1.CopyConstructPath(_This, _Right);
             }
         }
 
         [SpecialName]
         public unsafe static void Destroy(PathBuffer* _This)
         {
-            Module1.dxc(_This);
+            Module1.DestroyPath(_This);
         }
     }
 }
