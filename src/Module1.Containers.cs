@@ -60,7 +60,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleHj(GcHandleHj* self) {
+    internal static unsafe void FreeInvokeBinderHandle(InvokeBinderHandle* self) {
         // The stored 64-bit word is the handle's IntPtr form. It is turned back into a GCHandle so
         // the handle can be freed.
         nint handlePtr = new System.IntPtr(*((long*)self));
@@ -72,7 +72,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleHj* CopyGcHandleHj(GcHandleHj* self, GcHandleHj* other) {
+    internal static unsafe InvokeBinderHandle* CopyInvokeBinderHandle(InvokeBinderHandle* self, InvokeBinderHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -85,7 +85,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleHh(GcHandleHh* self) {
+    internal static unsafe void FreeMethodInfoHandle(MethodInfoHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -93,7 +93,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleHh* CopyGcHandleHh(GcHandleHh* self, GcHandleHh* other) {
+    internal static unsafe MethodInfoHandle* CopyMethodInfoHandle(MethodInfoHandle* self, MethodInfoHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -103,7 +103,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleHf(GcHandleHf* self) {
+    internal static unsafe void FreeMethodBaseHandle(MethodBaseHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -111,7 +111,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleHf* CopyGcHandleHf(GcHandleHf* self, GcHandleHf* other) {
+    internal static unsafe MethodBaseHandle* CopyMethodBaseHandle(MethodBaseHandle* self, MethodBaseHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -121,7 +121,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleHd(GcHandleHd* self) {
+    internal static unsafe void FreeParameterInfoHandle(ParameterInfoHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -129,7 +129,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleHd* CopyGcHandleHd(GcHandleHd* self, GcHandleHd* other) {
+    internal static unsafe ParameterInfoHandle* CopyParameterInfoHandle(ParameterInfoHandle* self, ParameterInfoHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -139,7 +139,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleHb(GcHandleHb* self) {
+    internal static unsafe void FreeFieldInfoHandle(FieldInfoHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -147,7 +147,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleHb* CopyGcHandleHb(GcHandleHb* self, GcHandleHb* other) {
+    internal static unsafe FieldInfoHandle* CopyFieldInfoHandle(FieldInfoHandle* self, FieldInfoHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -157,7 +157,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleGz(GcHandleGz* self) {
+    internal static unsafe void FreePropertyInfoHandle(PropertyInfoHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -165,7 +165,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleGz* CopyGcHandleGz(GcHandleGz* self, GcHandleGz* other) {
+    internal static unsafe PropertyInfoHandle* CopyPropertyInfoHandle(PropertyInfoHandle* self, PropertyInfoHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -175,7 +175,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleGx(GcHandleGx* self) {
+    internal static unsafe void FreeTypeHandle(TypeHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -183,7 +183,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleGx* CopyGcHandleGx(GcHandleGx* self, GcHandleGx* other) {
+    internal static unsafe TypeHandle* CopyTypeHandle(TypeHandle* self, TypeHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -193,7 +193,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleGv(GcHandleGv* self) {
+    internal static unsafe void FreeAssemblyHandle(AssemblyHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -201,7 +201,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleGv* CopyGcHandleGv(GcHandleGv* self, GcHandleGv* other) {
+    internal static unsafe AssemblyHandle* CopyAssemblyHandle(AssemblyHandle* self, AssemblyHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -211,7 +211,7 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute, System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandleGt(GcHandleGt* self) {
+    internal static unsafe void FreeObjectHandle(ObjectHandle* self) {
         nint handlePtr = new System.IntPtr(*((long*)self));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -219,7 +219,7 @@ internal partial class Module1 {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe GcHandleGt* CopyGcHandleGt(GcHandleGt* self, GcHandleGt* other) {
+    internal static unsafe ObjectHandle* CopyObjectHandle(ObjectHandle* self, ObjectHandle* other) {
         nint otherPtr = new System.IntPtr(*((long*)other));
         System.IntPtr newPtr;
         System.Runtime.InteropServices.GCHandle otherHandle = (System.Runtime.InteropServices.GCHandle)otherPtr;
@@ -228,21 +228,21 @@ internal partial class Module1 {
         return self;
     }
 
-    internal static unsafe void ReleaseIoContainer(IoContainer* self) {
+    internal static unsafe void ReleaseClassEntryVector(ClassEntryVector* self) {
         FreeClassEntryVector(self);
     }
 
-    internal static unsafe void ReleaseGoContainer(GoContainer* self) {
+    internal static unsafe void ReleaseFunctionEntryVector(FunctionEntryVector* self) {
         FreeFunctionEntryVector(self);
     }
 
-    internal static unsafe void ReleaseIwContainer(FuncParameterAllocator* self) {
+    internal static unsafe void ReleaseFuncParameterVector(FuncParameterAllocator* self) {
         FreeFuncParameterVector(self);
     }
 
-    internal static unsafe ulong MaxSizeEf(EfIterator* self) {
-        // This is one less than long.MaxValue, unlike MaxSizeNd, which returns long.MaxValue
-        // itself.
+    internal static unsafe ulong MaxSizeWideString(WideString* self) {
+        // This is one less than long.MaxValue, unlike MaxSizeWideCharAllocator, which returns
+        // long.MaxValue itself.
         return 9223372036854775806;
     }
 
@@ -257,111 +257,111 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe sbyte* TakeNjPointer(NjHolder* self) {
+    internal static unsafe sbyte* TakeCharBuffer(CharBufferHolder* self) {
         long pointer;
         pointer = (*((long*)self));
         *((long*)self) = 0;
         return (sbyte*)pointer;
     }
 
-    internal static unsafe sbyte* GetNjPointer(NjHolder* self) {
+    internal static unsafe sbyte* GetCharBuffer(CharBufferHolder* self) {
         return (sbyte*)(*((long*)self));
     }
 
-    internal static unsafe void FreeNjPointer(NjHolder* self) {
+    internal static unsafe void FreeCharBuffer(CharBufferHolder* self) {
         // The stored word is passed to DeleteArray without being cleared here. Calling this twice
         // on the same holder passes the same value twice.
         DeleteArray((void*)(*((long*)self)));
     }
 
-    internal static unsafe NjHolder* AllocNjPointer(NjHolder* self, ulong _size) {
+    internal static unsafe CharBufferHolder* AllocCharBuffer(CharBufferHolder* self, ulong _size) {
         *((long*)self) = (long)NewArray(_size);
         return self;
     }
 
-    internal static unsafe PfAllocator* CastHwToPf(HwContainer* self) {
-        return (PfAllocator*)self;
+    internal static unsafe BreakPointAllocator* CastBreakPointVectorToAllocator(BreakPointVector* self) {
+        return (BreakPointAllocator*)self;
     }
 
-    internal static unsafe PfAllocator* IdentityPf(PfAllocator* self, PfAllocator* _Al) {
+    internal static unsafe BreakPointAllocator* IdentityBreakPointAllocator(BreakPointAllocator* self, BreakPointAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe PnAllocator* CastIoToPn(IoContainer* self) {
-        return (PnAllocator*)self;
+    internal static unsafe ClassEntryAllocator* CastClassEntryVectorToAllocator(ClassEntryVector* self) {
+        return (ClassEntryAllocator*)self;
     }
 
-    internal static unsafe PnAllocator* CastIoToPnView(IoContainer* self) {
-        return (PnAllocator*)self;
+    internal static unsafe ClassEntryAllocator* CastClassEntryVectorToAllocatorView(ClassEntryVector* self) {
+        return (ClassEntryAllocator*)self;
     }
 
-    internal static unsafe PnAllocator* IdentityPn(PnAllocator* self, PnAllocator* _Al) {
+    internal static unsafe ClassEntryAllocator* IdentityClassEntryAllocator(ClassEntryAllocator* self, ClassEntryAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe PtAllocator* CastGoToPt(GoContainer* self) {
-        return (PtAllocator*)self;
+    internal static unsafe FunctionEntryAllocator* CastFunctionEntryVectorToAllocator(FunctionEntryVector* self) {
+        return (FunctionEntryAllocator*)self;
     }
 
-    internal static unsafe PtAllocator* CastGoToPtView(GoContainer* self) {
-        return (PtAllocator*)self;
+    internal static unsafe FunctionEntryAllocator* CastFunctionEntryVectorToAllocatorView(FunctionEntryVector* self) {
+        return (FunctionEntryAllocator*)self;
     }
 
-    internal static unsafe PtAllocator* IdentityPt(PtAllocator* self, PtAllocator* _Al) {
+    internal static unsafe FunctionEntryAllocator* IdentityFunctionEntryAllocator(FunctionEntryAllocator* self, FunctionEntryAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe FuncParameterAllocator* CastIwToQa(FuncParameterAllocator* self) {
+    internal static unsafe FuncParameterAllocator* CastFuncParameterVectorToAllocator(FuncParameterAllocator* self) {
         return (FuncParameterAllocator*)self;
     }
 
-    internal static unsafe FuncParameterAllocator* IdentityQa(FuncParameterAllocator* self, FuncParameterAllocator* _Al) {
+    internal static unsafe FuncParameterAllocator* IdentityFuncParameterAllocator(FuncParameterAllocator* self, FuncParameterAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe QhAllocator* CastJkToQh(JkContainer* self) {
-        return (QhAllocator*)self;
+    internal static unsafe RuntimeObjectAllocator* CastRuntimeObjectVectorToAllocator(RuntimeObjectVector* self) {
+        return (RuntimeObjectAllocator*)self;
     }
 
-    internal static unsafe QhAllocator* CastJkToQhView(JkContainer* self) {
-        return (QhAllocator*)self;
+    internal static unsafe RuntimeObjectAllocator* CastRuntimeObjectVectorToAllocatorView(RuntimeObjectVector* self) {
+        return (RuntimeObjectAllocator*)self;
     }
 
-    internal static unsafe QhAllocator* IdentityQh(QhAllocator* self, QhAllocator* _Al) {
+    internal static unsafe RuntimeObjectAllocator* IdentityRuntimeObjectAllocator(RuntimeObjectAllocator* self, RuntimeObjectAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe NdAllocator* CastEfToNd(EfIterator* self) {
-        return (NdAllocator*)self;
+    internal static unsafe WideCharAllocator* CastWideStringToAllocator(WideString* self) {
+        return (WideCharAllocator*)self;
     }
 
-    internal static unsafe NdAllocator* CastEfToNdView(EfIterator* self) {
-        return (NdAllocator*)self;
+    internal static unsafe WideCharAllocator* CastWideStringToAllocatorView(WideString* self) {
+        return (WideCharAllocator*)self;
     }
 
     internal static unsafe void DisposeOvBxty(OvValue._Bxty* self) {
     }
 
-    internal static unsafe NdAllocator* IdentityNd(NdAllocator* self, NdAllocator* _Al) {
+    internal static unsafe WideCharAllocator* IdentityWideCharAllocator(WideCharAllocator* self, WideCharAllocator* _Al) {
         return self;
     }
 
-    internal static unsafe ulong MaxSizeNd(NdAllocator* allocator) {
+    internal static unsafe ulong MaxSizeWideCharAllocator(WideCharAllocator* allocator) {
         return 9223372036854775807;
     }
 
-    internal static unsafe NfAllocator* CastEgToNf(EgIterator* self) {
-        return (NfAllocator*)self;
+    internal static unsafe CharAllocator* CastNarrowStringToAllocator(NarrowString* self) {
+        return (CharAllocator*)self;
     }
 
-    internal static unsafe NfAllocator* CastEgToNfView(EgIterator* self) {
-        return (NfAllocator*)self;
+    internal static unsafe CharAllocator* CastNarrowStringToAllocatorView(NarrowString* self) {
+        return (CharAllocator*)self;
     }
 
     internal static unsafe void DisposeOyBxty(OyValue._Bxty* self) {
     }
 
-    internal static unsafe NfAllocator* IdentityNf(NfAllocator* self, NfAllocator* _Al) {
+    internal static unsafe CharAllocator* IdentityCharAllocator(CharAllocator* self, CharAllocator* _Al) {
         return self;
     }
 
@@ -369,55 +369,55 @@ internal partial class Module1 {
         *_Left = *_Right;
     }
 
-    internal static unsafe PfAllocator* CastRqToPf(RqValue* self) {
-        return (PfAllocator*)self;
+    internal static unsafe BreakPointAllocator* CastRqToBreakPointAllocator(RqValue* self) {
+        return (BreakPointAllocator*)self;
     }
 
-    internal static unsafe PfAllocator* CastHwToPfView(HwContainer* self) {
-        return (PfAllocator*)self;
+    internal static unsafe BreakPointAllocator* CastBreakPointVectorToAllocatorView(BreakPointVector* self) {
+        return (BreakPointAllocator*)self;
     }
 
-    internal static unsafe PnAllocator* CastRuToPn(RuValue* self) {
-        return (PnAllocator*)self;
+    internal static unsafe ClassEntryAllocator* CastRuToClassEntryAllocator(RuValue* self) {
+        return (ClassEntryAllocator*)self;
     }
 
-    internal static unsafe PnAllocator* CastRuToPnView(RuValue* self) {
-        return (PnAllocator*)self;
+    internal static unsafe ClassEntryAllocator* CastRuToClassEntryAllocatorView(RuValue* self) {
+        return (ClassEntryAllocator*)self;
     }
 
-    internal static unsafe PtAllocator* CastRwToPt(RwValue* self) {
-        return (PtAllocator*)self;
+    internal static unsafe FunctionEntryAllocator* CastRwToFunctionEntryAllocator(RwValue* self) {
+        return (FunctionEntryAllocator*)self;
     }
 
-    internal static unsafe PtAllocator* CastRwToPtView(RwValue* self) {
-        return (PtAllocator*)self;
+    internal static unsafe FunctionEntryAllocator* CastRwToFunctionEntryAllocatorView(RwValue* self) {
+        return (FunctionEntryAllocator*)self;
     }
 
-    internal static unsafe FuncParameterAllocator* CastRxToQa(RxValue* self) {
+    internal static unsafe FuncParameterAllocator* CastRxToFuncParameterAllocator(RxValue* self) {
         return (FuncParameterAllocator*)self;
     }
 
-    internal static unsafe FuncParameterAllocator* CastIwToQaView(FuncParameterAllocator* self) {
+    internal static unsafe FuncParameterAllocator* CastFuncParameterVectorToAllocatorView(FuncParameterAllocator* self) {
         return (FuncParameterAllocator*)self;
     }
 
-    internal static unsafe QhAllocator* CastScToQh(ScValue* self) {
-        return (QhAllocator*)self;
+    internal static unsafe RuntimeObjectAllocator* CastScToRuntimeObjectAllocator(ScValue* self) {
+        return (RuntimeObjectAllocator*)self;
     }
 
-    internal static unsafe QhAllocator* CastScToQhView(ScValue* self) {
-        return (QhAllocator*)self;
+    internal static unsafe RuntimeObjectAllocator* CastScToRuntimeObjectAllocatorView(ScValue* self) {
+        return (RuntimeObjectAllocator*)self;
     }
 
-    internal static unsafe NdAllocator* CastOtToNd(OtValue* self) {
-        return (NdAllocator*)self;
+    internal static unsafe WideCharAllocator* CastOtToWideCharAllocator(OtValue* self) {
+        return (WideCharAllocator*)self;
     }
 
-    internal static unsafe NdAllocator* CastOtToNdView(OtValue* self) {
-        return (NdAllocator*)self;
+    internal static unsafe WideCharAllocator* CastOtToWideCharAllocatorView(OtValue* self) {
+        return (WideCharAllocator*)self;
     }
 
-    internal static unsafe void CopyEf(EfIterator* self, EfIterator* _Right) {
+    internal static unsafe void CopyWideString(WideString* self, WideString* _Right) {
     }
 
     internal static unsafe void DisposeOvBxtyAlt(OvValue._Bxty* self) {
@@ -426,15 +426,15 @@ internal partial class Module1 {
     internal static unsafe void DisposeOv(OvValue* self) {
     }
 
-    internal static unsafe NfAllocator* CastOuToNf(OuValue* self) {
-        return (NfAllocator*)self;
+    internal static unsafe CharAllocator* CastOuToCharAllocator(OuValue* self) {
+        return (CharAllocator*)self;
     }
 
-    internal static unsafe NfAllocator* CastOuToNfView(OuValue* self) {
-        return (NfAllocator*)self;
+    internal static unsafe CharAllocator* CastOuToCharAllocatorView(OuValue* self) {
+        return (CharAllocator*)self;
     }
 
-    internal static unsafe void CopyEg(EgIterator* self, EgIterator* _Right) {
+    internal static unsafe void CopyNarrowString(NarrowString* self, NarrowString* _Right) {
     }
 
     internal static unsafe void DisposeOyBxtyAlt(OyValue._Bxty* self) {
@@ -447,11 +447,11 @@ internal partial class Module1 {
         *_Left = *_Right;
     }
 
-    internal static unsafe PfAllocator* CastRqToPfView(RqValue* self) {
-        return (PfAllocator*)self;
+    internal static unsafe BreakPointAllocator* CastRqToBreakPointAllocatorView(RqValue* self) {
+        return (BreakPointAllocator*)self;
     }
 
-    internal static unsafe FuncParameterAllocator* CastRxToQaView(RxValue* self) {
+    internal static unsafe FuncParameterAllocator* CastRxToFuncParameterAllocatorView(RxValue* self) {
         return (FuncParameterAllocator*)self;
     }
 
@@ -459,7 +459,7 @@ internal partial class Module1 {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRuntimeObject(QhAllocator* _Al, scriptRuntimeObjectC* _Ptr) {
+    internal static unsafe void DestroyRuntimeObject(RuntimeObjectAllocator* _Al, scriptRuntimeObjectC* _Ptr) {
         // The flag value 0 is passed to DestroyWithFlags. The allocator argument is not used.
         DestroyWithFlags(_Ptr, 0u);
     }
@@ -480,7 +480,7 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal static unsafe NdAllocator* IdentityNdArg(NdAllocator* _Arg) {
+    internal static unsafe WideCharAllocator* IdentityWideCharAllocatorArg(WideCharAllocator* _Arg) {
         return _Arg;
     }
 
@@ -488,7 +488,7 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal static unsafe NfAllocator* IdentityNfArg(NfAllocator* _Arg) {
+    internal static unsafe CharAllocator* IdentityCharAllocatorArg(CharAllocator* _Arg) {
         return _Arg;
     }
 
@@ -542,7 +542,7 @@ internal partial class Module1 {
     internal static unsafe void ResetSbytePtr(sbyte** _Obj) {
     }
 
-    internal static unsafe void FreeVp(VpValue* self) {
+    internal static unsafe void FreeRuntimeObjectVectorPtr(RuntimeObjectVectorPtr* self) {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         // A zero word means nothing is held, so the release call is skipped.
@@ -551,7 +551,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void FreeVs(VsValue* self) {
+    internal static unsafe void FreeFuncParameterVectorPtr(FuncParameterVectorPtr* self) {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
@@ -559,7 +559,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void FreeVt(VtValue* self) {
+    internal static unsafe void FreeFunctionEntryVectorPtr(FunctionEntryVectorPtr* self) {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
@@ -567,7 +567,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void FreeVu(VuValue* self) {
+    internal static unsafe void FreeClassEntryVectorPtr(ClassEntryVectorPtr* self) {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
@@ -575,7 +575,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void FreeVv(VvValue* self) {
+    internal static unsafe void FreeBreakPointVectorPtr(BreakPointVectorPtr* self) {
         ulong pointer;
         pointer = (ulong)(*((long*)self));
         if (pointer != 0) {
@@ -583,7 +583,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void ReserveHw(HwContainer* self, ulong _Newcapacity) {
+    internal static unsafe void ReserveBreakPoints(BreakPointVector* self, ulong _Newcapacity) {
         // The limit 576460752303423487 equals long.MaxValue / 16. Larger capacities are routed to
         // ThrowBreakPointsTooLong before ReallocateBreakPoints is called.
         if (_Newcapacity > 576460752303423487) {
@@ -592,7 +592,7 @@ internal partial class Module1 {
         ReallocateBreakPoints(self, _Newcapacity);
     }
 
-    internal static unsafe void ReserveIo(IoContainer* self, ulong _Newcapacity) {
+    internal static unsafe void ReserveClassEntries(ClassEntryVector* self, ulong _Newcapacity) {
         // The limit 768614336404564650 equals long.MaxValue / 12, rounded down.
         if (_Newcapacity > 768614336404564650) {
             ThrowClassEntriesTooLong();
@@ -600,7 +600,7 @@ internal partial class Module1 {
         ReallocateClassEntries(self, _Newcapacity);
     }
 
-    internal static unsafe void ReserveGo(GoContainer* self, ulong _Newcapacity) {
+    internal static unsafe void ReserveFunctionEntries(FunctionEntryVector* self, ulong _Newcapacity) {
         // The limit 461168601842738790 equals long.MaxValue / 20, rounded down.
         if (_Newcapacity > 461168601842738790) {
             ThrowFunctionEntriesTooLong();
@@ -608,68 +608,68 @@ internal partial class Module1 {
         ReallocateFunctionEntries(self, _Newcapacity);
     }
 
-    internal static unsafe void ReserveIw(FuncParameterAllocator* self, ulong _Newcapacity) {
+    internal static unsafe void ReserveFuncParameters(FuncParameterAllocator* self, ulong _Newcapacity) {
         if (_Newcapacity > 576460752303423487) {
             ThrowFuncParametersTooLong();
         }
         ReallocateFuncParameters(self, _Newcapacity);
     }
 
-    internal static unsafe void ReserveJk(JkContainer* self, ulong _Newcapacity) {
+    internal static unsafe void ReserveRuntimeObjects(RuntimeObjectVector* self, ulong _Newcapacity) {
         if (_Newcapacity > 576460752303423487) {
             ThrowRuntimeObjectsTooLong();
         }
         ReallocateRuntimeObjects(self, _Newcapacity);
     }
 
-    internal static unsafe ulong MaxSizeEg(EgIterator* self) {
+    internal static unsafe ulong MaxSizeNarrowString(NarrowString* self) {
         return 9223372036854775807;
     }
 
-    internal static unsafe ulong MaxCountHw(HwContainer* self) {
-        // This must match the limit checked in ReserveHw, which is long.MaxValue / 16.
+    internal static unsafe ulong MaxCountBreakPointVector(BreakPointVector* self) {
+        // This must match the limit checked in ReserveBreakPoints, which is long.MaxValue / 16.
         return 576460752303423487;
     }
 
-    internal static unsafe ulong MaxCountIo(IoContainer* self) {
-        // This must match the limit checked in ReserveIo, which is long.MaxValue / 12.
+    internal static unsafe ulong MaxCountClassEntryVector(ClassEntryVector* self) {
+        // This must match the limit checked in ReserveClassEntries, which is long.MaxValue / 12.
         return 768614336404564650;
     }
 
-    internal static unsafe ulong MaxCountGo(GoContainer* self) {
-        // This must match the limit checked in ReserveGo, which is long.MaxValue / 20.
+    internal static unsafe ulong MaxCountFunctionEntryVector(FunctionEntryVector* self) {
+        // This must match the limit checked in ReserveFunctionEntries, which is long.MaxValue / 20.
         return 461168601842738790;
     }
 
-    internal static unsafe ulong MaxCountIw(FuncParameterAllocator* self) {
+    internal static unsafe ulong MaxCountFuncParameterVector(FuncParameterAllocator* self) {
         return 576460752303423487;
     }
 
-    internal static unsafe ulong MaxCountJk(JkContainer* self) {
+    internal static unsafe ulong MaxCountRuntimeObjectVector(RuntimeObjectVector* self) {
         return 576460752303423487;
     }
 
-    internal static unsafe ulong MaxValueNf(NfAllocator* allocator) {
+    internal static unsafe ulong MaxValueCharAllocator(CharAllocator* allocator) {
         return ulong.MaxValue;
     }
 
-    internal static unsafe ulong MaxCountPf(PfAllocator* _Al) {
+    internal static unsafe ulong MaxCountBreakPointAllocator(BreakPointAllocator* _Al) {
         return 576460752303423487;
     }
 
-    internal static unsafe ulong MaxCountPn(PnAllocator* _Al) {
+    internal static unsafe ulong MaxCountClassEntryAllocator(ClassEntryAllocator* _Al) {
         return 768614336404564650;
     }
 
-    internal static unsafe ulong MaxCountPt(PtAllocator* _Al) {
+    internal static unsafe ulong MaxCountFunctionEntryAllocator(FunctionEntryAllocator* _Al) {
         return 461168601842738790;
     }
 
-    internal static unsafe ulong MaxCountQa(FuncParameterAllocator* _Al) {
+    internal static unsafe ulong MaxCountFuncParameterAllocator(FuncParameterAllocator* _Al) {
         return 576460752303423487;
     }
 
-    internal static unsafe ulong MaxCountQh(QhAllocator* _Al) {
+    internal static unsafe ulong MaxCountRuntimeObjectAllocator(RuntimeObjectAllocator* _Al) {
         return 576460752303423487;
     }
 
@@ -677,7 +677,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe PfAllocator* IdentityPfArg(PfAllocator* _Arg) {
+    internal static unsafe BreakPointAllocator* IdentityBreakPointAllocatorArg(BreakPointAllocator* _Arg) {
         return _Arg;
     }
 
@@ -693,7 +693,7 @@ internal partial class Module1 {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyClassEntry(PnAllocator* _Al, scriptContainerClassListEntryS* _Ptr) {
+    internal static unsafe void DestroyClassEntry(ClassEntryAllocator* _Al, scriptContainerClassListEntryS* _Ptr) {
         // The allocator is ignored, and the entry is handed to DeleteClassListEntry with flags set
         // to 0.
         DeleteClassListEntry(_Ptr, 0u);
@@ -707,7 +707,7 @@ internal partial class Module1 {
         return (scriptContainerClassListEntryS*)(*((long*)_It));
     }
 
-    internal static unsafe PnAllocator* IdentityPnArg(PnAllocator* _Arg) {
+    internal static unsafe ClassEntryAllocator* IdentityClassEntryAllocatorArg(ClassEntryAllocator* _Arg) {
         return _Arg;
     }
 
@@ -719,7 +719,7 @@ internal partial class Module1 {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyFunctionEntry(PtAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr) {
+    internal static unsafe void DestroyFunctionEntry(FunctionEntryAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr) {
         // The allocator is ignored, and the entry is handed to DeleteFunctionListEntry with flags
         // set to 0.
         DeleteFunctionListEntry(_Ptr, 0u);
@@ -733,7 +733,7 @@ internal partial class Module1 {
         return (scriptContainerFunctionListEntryS*)(*((long*)_It));
     }
 
-    internal static unsafe PtAllocator* IdentityPtArg(PtAllocator* _Arg) {
+    internal static unsafe FunctionEntryAllocator* IdentityFunctionEntryAllocatorArg(FunctionEntryAllocator* _Arg) {
         return _Arg;
     }
 
@@ -741,7 +741,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe FuncParameterAllocator* IdentityQaArg(FuncParameterAllocator* _Arg) {
+    internal static unsafe FuncParameterAllocator* IdentityFuncParameterAllocatorArg(FuncParameterAllocator* _Arg) {
         return _Arg;
     }
 
@@ -753,7 +753,7 @@ internal partial class Module1 {
         return (scriptTypeInfoFuncParameterDescS*)(*((long*)_It));
     }
 
-    internal static unsafe QhAllocator* IdentityQhArg(QhAllocator* _Arg) {
+    internal static unsafe RuntimeObjectAllocator* IdentityRuntimeObjectAllocatorArg(RuntimeObjectAllocator* _Arg) {
         return _Arg;
     }
 
@@ -765,7 +765,7 @@ internal partial class Module1 {
         return (scriptRuntimeObjectC*)(*((long*)_It));
     }
 
-    internal static unsafe ushort* AllocUshortBufferGrow(NdAllocator* _Al, ulong* _Capacity) {
+    internal static unsafe ushort* AllocUshortBufferGrow(WideCharAllocator* _Al, ulong* _Capacity) {
         ulong count;
         ushort* buffer;
         *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
@@ -775,11 +775,11 @@ internal partial class Module1 {
         return buffer;
     }
 
-    internal static unsafe NdAllocator* IdentityNdArgAlt(NdAllocator* _Arg) {
+    internal static unsafe WideCharAllocator* IdentityWideCharAllocatorArgAlt(WideCharAllocator* _Arg) {
         return _Arg;
     }
 
-    internal static unsafe sbyte* AllocSbyteBufferGrow(NfAllocator* _Al, ulong* _Capacity) {
+    internal static unsafe sbyte* AllocSbyteBufferGrow(CharAllocator* _Al, ulong* _Capacity) {
         ulong count;
         void* memory;
         *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
@@ -804,7 +804,7 @@ internal partial class Module1 {
         *((long*)_Obj) = (*((long*)value));
     }
 
-    internal static unsafe NfAllocator* IdentityNfArgAlt(NfAllocator* _Arg) {
+    internal static unsafe CharAllocator* IdentityCharAllocatorArgAlt(CharAllocator* _Arg) {
         return _Arg;
     }
 
@@ -812,7 +812,7 @@ internal partial class Module1 {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyBreakPoint(PfAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr) {
+    internal static unsafe void DestroyBreakPoint(BreakPointAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr) {
         // The allocator is ignored, and the breakpoint is handed to DeleteBreakPoint with flags
         // set to 0.
         DeleteBreakPoint(_Ptr, 0u);
@@ -848,19 +848,19 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe scriptDebugC.debugBreakPointS* AllocBreakPoints(PfAllocator* _Al, ulong* _Count) {
+    internal static unsafe scriptDebugC.debugBreakPointS* AllocBreakPoints(BreakPointAllocator* _Al, ulong* _Count) {
         scriptDebugC.debugBreakPointS* result;
         result = AllocateBreakPointArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
-    internal static unsafe scriptContainerClassListEntryS* AllocClassEntries(PnAllocator* _Al, ulong* _Count) {
+    internal static unsafe scriptContainerClassListEntryS* AllocClassEntries(ClassEntryAllocator* _Al, ulong* _Count) {
         scriptContainerClassListEntryS* result;
         result = AllocateClassEntryArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
-    internal static unsafe scriptContainerFunctionListEntryS* AllocFunctionEntries(PtAllocator* _Al, ulong* _Count) {
+    internal static unsafe scriptContainerFunctionListEntryS* AllocFunctionEntries(FunctionEntryAllocator* _Al, ulong* _Count) {
         scriptContainerFunctionListEntryS* result;
         result = AllocateFunctionEntryArray(_Al, (ulong)(*((long*)_Count)));
         return result;
@@ -872,7 +872,7 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe scriptRuntimeObjectC* AllocRuntimeObjects(QhAllocator* _Al, ulong* _Count) {
+    internal static unsafe scriptRuntimeObjectC* AllocRuntimeObjects(RuntimeObjectAllocator* _Al, ulong* _Count) {
         scriptRuntimeObjectC* result;
         result = AllocateRuntimeObjectArray(_Al, (ulong)(*((long*)_Count)));
         return result;
@@ -898,13 +898,13 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe ushort* AllocUshortBuffer(NdAllocator* _Al, ulong* _Count) {
+    internal static unsafe ushort* AllocUshortBuffer(WideCharAllocator* _Al, ulong* _Count) {
         ushort* result;
         result = AllocUshortArray(_Al, (ulong)(*((long*)_Count)));
         return result;
     }
 
-    internal static unsafe sbyte* AllocSbyteBuffer(NfAllocator* _Al, ulong* _Count) {
+    internal static unsafe sbyte* AllocSbyteBuffer(CharAllocator* _Al, ulong* _Count) {
         ulong count;
         void* memory;
         count = (ulong)(*((long*)_Count));
@@ -938,7 +938,7 @@ internal partial class Module1 {
         return null;
     }
 
-    internal static unsafe ushort* AllocUshortArray(NdAllocator* self, ulong _Count) {
+    internal static unsafe ushort* AllocUshortArray(WideCharAllocator* self, ulong _Count) {
         ulong byteCount;
         void* memory;
         // Counts above long.MaxValue are rejected through ThrowBadArrayNewLength before multiplying
@@ -961,7 +961,7 @@ internal partial class Module1 {
         return (ushort*)memory;
     }
 
-    internal static unsafe sbyte* AllocSbyteArray(NfAllocator* self, ulong _Count) {
+    internal static unsafe sbyte* AllocSbyteArray(CharAllocator* self, ulong _Count) {
         void* memory;
         // There is no overflow check here, because one element is one byte and the count is
         // already the byte size.
@@ -983,7 +983,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe void CopyBreakPoint(PfAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr, scriptDebugC.debugBreakPointS* source) {
+    internal static unsafe void CopyBreakPoint(BreakPointAllocator* _Al, scriptDebugC.debugBreakPointS* _Ptr, scriptDebugC.debugBreakPointS* source) {
         CopyConstructBreakPoint(_Ptr, source);
     }
 
@@ -991,7 +991,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe void CopyClassEntry(PnAllocator* _Al, scriptContainerClassListEntryS* _Ptr, scriptContainerClassListEntryS* source) {
+    internal static unsafe void CopyClassEntry(ClassEntryAllocator* _Al, scriptContainerClassListEntryS* _Ptr, scriptContainerClassListEntryS* source) {
         CopyConstructClassEntry(_Ptr, source);
     }
 
@@ -999,7 +999,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe void CopyFunctionEntry(PtAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr, scriptContainerFunctionListEntryS* source) {
+    internal static unsafe void CopyFunctionEntry(FunctionEntryAllocator* _Al, scriptContainerFunctionListEntryS* _Ptr, scriptContainerFunctionListEntryS* source) {
         CopyConstructFunctionEntry(_Ptr, source);
     }
 
@@ -1015,7 +1015,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal static unsafe void CopyRuntimeObject(QhAllocator* _Al, scriptRuntimeObjectC* _Ptr, scriptRuntimeObjectC* source) {
+    internal static unsafe void CopyRuntimeObject(RuntimeObjectAllocator* _Al, scriptRuntimeObjectC* _Ptr, scriptRuntimeObjectC* source) {
         CopyConstructRuntimeObjectElement(_Ptr, source);
     }
 

@@ -62,7 +62,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsAbstract(cli_system_type* e)
     {
-        return GetRuntimeTypeTarget((GcHandleGx*)e).IsAbstract;
+        return GetRuntimeTypeTarget((TypeHandle*)e).IsAbstract;
     }
     internal static unsafe void ReleaseAssembly(cli_system_reflection_assembly* e)
     {
@@ -71,7 +71,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsGeneric(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsGenericType;
+        return GetRuntimeType((TypeHandle*)e).IsGenericType;
     }
     internal static unsafe void ReleaseType(cli_system_type* e)
     {
@@ -80,27 +80,27 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsArray(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsArray;
+        return GetRuntimeType((TypeHandle*)e).IsArray;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsNotPublic(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsNotPublic;
+        return GetRuntimeType((TypeHandle*)e).IsNotPublic;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsByRef(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsByRef;
+        return GetRuntimeType((TypeHandle*)e).IsByRef;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsPointer(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsPointer;
+        return GetRuntimeType((TypeHandle*)e).IsPointer;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsNestedPrivate(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsNestedPrivate;
+        return GetRuntimeType((TypeHandle*)e).IsNestedPrivate;
     }
     /// <summary>
     /// Unlike IsNotPublic, which is true only for non-public top-level types, this is true for
@@ -109,17 +109,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsNonPublic(cli_system_type* e)
     {
-        return !GetRuntimeType((GcHandleGx*)e).IsPublic;
+        return !GetRuntimeType((TypeHandle*)e).IsPublic;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsNested(cli_system_type* e)
     {
-        return GetRuntimeTypeTarget((GcHandleGx*)e).IsNested;
+        return GetRuntimeTypeTarget((TypeHandle*)e).IsNested;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsVisible(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsVisible;
+        return GetRuntimeType((TypeHandle*)e).IsVisible;
     }
     /// <summary>
     /// IsPublic covers only top-level types, so IsNestedPublic is added to cover public nested
@@ -128,12 +128,12 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsPublicOrNestedPublic(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsPublic || GetRuntimeType((GcHandleGx*)e).IsNestedPublic;
+        return GetRuntimeType((TypeHandle*)e).IsPublic || GetRuntimeType((TypeHandle*)e).IsNestedPublic;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsSpecialName(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsSpecialName;
+        return GetRuntimeType((TypeHandle*)e).IsSpecialName;
     }
     /// <summary>
     /// True if either RTSpecialName or HasSecurity is set in the type's attribute flags.
@@ -141,37 +141,37 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsSpecialOrSecured(cli_system_type* e)
     {
-        return (GetRuntimeType((GcHandleGx*)e).Attributes & (System.Reflection.TypeAttributes.RTSpecialName | System.Reflection.TypeAttributes.HasSecurity)) != 0;
+        return (GetRuntimeType((TypeHandle*)e).Attributes & (System.Reflection.TypeAttributes.RTSpecialName | System.Reflection.TypeAttributes.HasSecurity)) != 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TypeIsEnum(cli_system_type* e)
     {
-        return GetRuntimeType((GcHandleGx*)e).IsEnum;
+        return GetRuntimeType((TypeHandle*)e).IsEnum;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool MethodIsStatic(cli_system_reflection_methodbase* e)
     {
-        return GetMethodBase((GcHandleHf*)e).IsStatic;
+        return GetMethodBase((MethodBaseHandle*)e).IsStatic;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool MethodIsPrivate(cli_system_reflection_methodbase* e)
     {
-        return GetMethodBase((GcHandleHf*)e).IsPrivate;
+        return GetMethodBase((MethodBaseHandle*)e).IsPrivate;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool MethodIsPublic(cli_system_reflection_methodbase* e)
     {
-        return GetMethodBase((GcHandleHf*)e).IsPublic;
+        return GetMethodBase((MethodBaseHandle*)e).IsPublic;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsPropertyMember(cli_system_reflection_methodinfo* e)
     {
-        return GetMethodInfo((GcHandleHh*)e).MemberType == System.Reflection.MemberTypes.Property;
+        return GetMethodInfo((MethodInfoHandle*)e).MemberType == System.Reflection.MemberTypes.Property;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsMethodMember(cli_system_reflection_methodinfo* e)
     {
-        return GetMethodInfo((GcHandleHh*)e).MemberType == System.Reflection.MemberTypes.Method;
+        return GetMethodInfo((MethodInfoHandle*)e).MemberType == System.Reflection.MemberTypes.Method;
     }
     /// <summary>
     /// Each slot holds a GCHandle as a 64-bit value in its first 8 bytes. Free releases the handle,
@@ -180,7 +180,7 @@ internal partial class Module1
     /// </summary>
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(aeh* e)
+    internal static unsafe void FreeGcHandle(MemberTypesHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -192,7 +192,7 @@ internal partial class Module1
     /// native memory until the slot is freed. Any handle already in the slot is overwritten, not
     /// released.
     /// </summary>
-    internal static unsafe aeh* AllocGcHandle(aeh* e, System.Reflection.MemberTypes t)
+    internal static unsafe MemberTypesHandle* AllocGcHandle(MemberTypesHandle* e, System.Reflection.MemberTypes t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -200,14 +200,14 @@ internal partial class Module1
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandle(ParameterInfoHandle* e)
+    internal static unsafe void FreeGcHandle(ParameterInfoArrayHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         gch.Free();
         *((long*)e) = 0;
     }
-    internal static unsafe ParameterInfoHandle* AllocGcHandle(ParameterInfoHandle* e, System.Reflection.ParameterInfo[] t)
+    internal static unsafe ParameterInfoArrayHandle* AllocGcHandle(ParameterInfoArrayHandle* e, System.Reflection.ParameterInfo[] t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -215,14 +215,14 @@ internal partial class Module1
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(TypeHandle* e)
+    internal static unsafe void FreeGcHandle(TypeArrayHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         gch.Free();
         *((long*)e) = 0;
     }
-    internal static unsafe TypeHandle* AllocGcHandle(TypeHandle* e, System.Type[] t)
+    internal static unsafe TypeArrayHandle* AllocGcHandle(TypeArrayHandle* e, System.Type[] t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -233,7 +233,7 @@ internal partial class Module1
     /// the result is a copy.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.ParameterModifier GetParameterModifier(aea* e)
+    internal static unsafe System.Reflection.ParameterModifier GetParameterModifier(ParameterModifierHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -245,7 +245,7 @@ internal partial class Module1
     /// </summary>
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe aea* SetParameterModifier(aea* e, System.Reflection.ParameterModifier t)
+    internal static unsafe ParameterModifierHandle* SetParameterModifier(ParameterModifierHandle* e, System.Reflection.ParameterModifier t)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -254,7 +254,7 @@ internal partial class Module1
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandle(aea* e)
+    internal static unsafe void FreeGcHandle(ParameterModifierHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -267,7 +267,7 @@ internal partial class Module1
     /// </summary>
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe aea* AllocNullHandle(aea* e)
+    internal static unsafe ParameterModifierHandle* AllocNullHandle(ParameterModifierHandle* e)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *((long*)e) = (long)gch.ToPointer();
@@ -301,7 +301,7 @@ internal partial class Module1
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
-    internal static unsafe void AssignValue(std.GxAllocatorBase* e, GcHandleGx* _Val)
+    internal static unsafe void PushBack(std.TypeHandleVector* e, TypeHandle* _Val)
     {
         EmplaceBack(e, _Val);
     }
@@ -310,7 +310,7 @@ internal partial class Module1
     /// null.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe string GetString(ObjectRef* e)
+    internal static unsafe string GetString(StringHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -318,14 +318,14 @@ internal partial class Module1
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeGcHandle(ObjectRef* e)
+    internal static unsafe void FreeGcHandle(StringHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         gch.Free();
         *((long*)e) = 0;
     }
-    internal static unsafe ObjectRef* AllocGcHandle(ObjectRef* e, string t)
+    internal static unsafe StringHandle* AllocGcHandle(StringHandle* e, string t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -335,15 +335,15 @@ internal partial class Module1
     /// Reads the buffer base address from the first 8 bytes and steps 8 bytes per element. For
     /// example, _Pos 3 gives base + 24.
     /// </summary>
-    internal static unsafe ObjectRef* ElementPointer8(std.AerAllocatorBase* e, ulong _Pos)
+    internal static unsafe StringHandle* ElementPointer8(std.StringHandleVector* e, ulong _Pos)
     {
-        return (ObjectRef*)(*((long*)e) + (long)(_Pos * 8));
+        return (StringHandle*)(*((long*)e) + (long)(_Pos * 8));
     }
-    internal static unsafe void SetElementPointer(std.AerAllocatorBase* e, ObjectRef* _Val)
+    internal static unsafe void PushBack(std.StringHandleVector* e, StringHandle* _Val)
     {
         EmplaceBack(e, _Val);
     }
-    internal static unsafe void ResetBuffer(std.AerAllocatorBase* e)
+    internal static unsafe void ResetBuffer(std.StringHandleVector* e)
     {
         FreeHandleVector(e);
     }
@@ -383,7 +383,7 @@ internal partial class Module1
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe object[] GetObjectArray(AdvItem* e)
+    internal static unsafe object[] GetObjectArray(ObjectArrayHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -393,7 +393,7 @@ internal partial class Module1
     /// This does the same as GetObjectArray. The two are interchangeable.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe object[] GetObjectArrayHandle(AdvItem* e)
+    internal static unsafe object[] GetObjectArrayHandle(ObjectArrayHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -405,7 +405,7 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe AdvItem* SetObjectArray(AdvItem* e, object[] t)
+    internal static unsafe ObjectArrayHandle* SetObjectArray(ObjectArrayHandle* e, object[] t)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -414,7 +414,7 @@ internal partial class Module1
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(AdvItem* e)
+    internal static unsafe void FreeGcHandle(ObjectArrayHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -422,7 +422,7 @@ internal partial class Module1
         *((long*)e) = 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe AdvItem* CopyGcHandle(AdvItem* e, AdvItem* r)
+    internal static unsafe ObjectArrayHandle* CopyGcHandle(ObjectArrayHandle* e, ObjectArrayHandle* r)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -430,7 +430,7 @@ internal partial class Module1
         *((long*)e) = (long)hp.ToPointer();
         return e;
     }
-    internal static unsafe AdvItem* AllocGcHandle(AdvItem* e, object[] t)
+    internal static unsafe ObjectArrayHandle* AllocGcHandle(ObjectArrayHandle* e, object[] t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -438,14 +438,14 @@ internal partial class Module1
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe AdvItem* AllocNullHandle(AdvItem* e)
+    internal static unsafe ObjectArrayHandle* AllocNullHandle(ObjectArrayHandle* e)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.IEnumerator GetEnumerator(aec* e)
+    internal static unsafe System.Collections.IEnumerator GetEnumerator(EnumeratorHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -456,7 +456,7 @@ internal partial class Module1
     /// at the source's enumerator. The destination must already hold an allocated handle, and both
     /// slots then share one enumerator object, including its position.
     /// </summary>
-    internal static unsafe aec* CopyEnumerator(aec* e, aec* r)
+    internal static unsafe EnumeratorHandle* CopyEnumerator(EnumeratorHandle* e, EnumeratorHandle* r)
     {
         System.Collections.IEnumerator t = PeekEnumerator(r);
         System.IntPtr handle = new System.IntPtr(*(long*)e);
@@ -466,14 +466,14 @@ internal partial class Module1
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(aec* e)
+    internal static unsafe void FreeGcHandle(EnumeratorHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         gch.Free();
         *((long*)e) = 0;
     }
-    internal static unsafe aec* AllocGcHandle(aec* e, System.Collections.IEnumerator t)
+    internal static unsafe EnumeratorHandle* AllocGcHandle(EnumeratorHandle* e, System.Collections.IEnumerator t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -481,7 +481,7 @@ internal partial class Module1
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe aec* AllocNullHandle(aec* e)
+    internal static unsafe EnumeratorHandle* AllocNullHandle(EnumeratorHandle* e)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *((long*)e) = (long)gch.ToPointer();
@@ -491,20 +491,20 @@ internal partial class Module1
     /// The cast throws InvalidCastException if the handle holds a different type.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Dynamic.InvokeMemberBinder GetInvokeBinder(GcHandleHj* e)
+    internal static unsafe System.Dynamic.InvokeMemberBinder GetInvokeBinder(InvokeBinderHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Dynamic.InvokeMemberBinder)gch.Target;
     }
-    internal static unsafe GcHandleHj* AllocGcHandle(GcHandleHj* e, System.Dynamic.InvokeMemberBinder t)
+    internal static unsafe InvokeBinderHandle* AllocGcHandle(InvokeBinderHandle* e, System.Dynamic.InvokeMemberBinder t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.MethodInfo GetMethodInfo(GcHandleHh* e)
+    internal static unsafe System.Reflection.MethodInfo GetMethodInfo(MethodInfoHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -514,66 +514,66 @@ internal partial class Module1
     /// This reads the same handle as GetMethodInfo and returns the same object.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.MethodInfo GetMethodInfoTarget(GcHandleHh* e)
+    internal static unsafe System.Reflection.MethodInfo GetMethodInfoTarget(MethodInfoHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.MethodInfo)gch.Target;
     }
-    internal static unsafe GcHandleHh* AllocGcHandle(GcHandleHh* e, System.Reflection.MethodInfo t)
+    internal static unsafe MethodInfoHandle* AllocGcHandle(MethodInfoHandle* e, System.Reflection.MethodInfo t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.MethodBase GetMethodBase(GcHandleHf* e)
+    internal static unsafe System.Reflection.MethodBase GetMethodBase(MethodBaseHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.MethodBase)gch.Target;
     }
-    internal static unsafe GcHandleHf* AllocGcHandle(GcHandleHf* e, System.Reflection.MethodBase t)
+    internal static unsafe MethodBaseHandle* AllocGcHandle(MethodBaseHandle* e, System.Reflection.MethodBase t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.ParameterInfo GetParameterInfo(GcHandleHd* e)
+    internal static unsafe System.Reflection.ParameterInfo GetParameterInfo(ParameterInfoHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.ParameterInfo)gch.Target;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.FieldInfo GetFieldInfo(GcHandleHb* e)
+    internal static unsafe System.Reflection.FieldInfo GetFieldInfo(FieldInfoHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.FieldInfo)gch.Target;
     }
-    internal static unsafe GcHandleHb* AllocGcHandle(GcHandleHb* e, System.Reflection.FieldInfo t)
+    internal static unsafe FieldInfoHandle* AllocGcHandle(FieldInfoHandle* e, System.Reflection.FieldInfo t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.PropertyInfo GetPropertyInfo(GcHandleGz* e)
+    internal static unsafe System.Reflection.PropertyInfo GetPropertyInfo(PropertyInfoHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.PropertyInfo)gch.Target;
     }
-    internal static unsafe GcHandleGz* AllocGcHandle(GcHandleGz* e, System.Reflection.PropertyInfo t)
+    internal static unsafe PropertyInfoHandle* AllocGcHandle(PropertyInfoHandle* e, System.Reflection.PropertyInfo t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Type GetRuntimeType(GcHandleGx* e)
+    internal static unsafe System.Type GetRuntimeType(TypeHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -583,13 +583,13 @@ internal partial class Module1
     /// This reads the same handle as GetRuntimeType and returns the same object.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Type GetRuntimeTypeTarget(GcHandleGx* e)
+    internal static unsafe System.Type GetRuntimeTypeTarget(TypeHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Type)gch.Target;
     }
-    internal static unsafe GcHandleGx* AllocGcHandle(GcHandleGx* e, System.Type t)
+    internal static unsafe TypeHandle* AllocGcHandle(TypeHandle* e, System.Type t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -624,20 +624,20 @@ internal partial class Module1
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Reflection.Assembly GetAssembly(GcHandleGv* e)
+    internal static unsafe System.Reflection.Assembly GetAssembly(AssemblyHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         return (System.Reflection.Assembly)gch.Target;
     }
-    internal static unsafe GcHandleGv* AllocGcHandle(GcHandleGv* e, System.Reflection.Assembly t)
+    internal static unsafe AssemblyHandle* AllocGcHandle(AssemblyHandle* e, System.Reflection.Assembly t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
         return e;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe object GetTargetObject(GcHandleGt* e)
+    internal static unsafe object GetTargetObject(ObjectHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -647,7 +647,7 @@ internal partial class Module1
     /// This does the same as GetTargetObject. Neither one frees the handle.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe object PeekTargetObject(GcHandleGt* e)
+    internal static unsafe object PeekTargetObject(ObjectHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -659,14 +659,14 @@ internal partial class Module1
     /// </summary>
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe GcHandleGt* SetTarget(GcHandleGt* e, object t)
+    internal static unsafe ObjectHandle* SetTarget(ObjectHandle* e, object t)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
         gch.Target = t;
         return e;
     }
-    internal static unsafe GcHandleGt* AllocGcHandle(GcHandleGt* e, object t)
+    internal static unsafe ObjectHandle* AllocGcHandle(ObjectHandle* e, object t)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long*)e) = (long)gch.ToPointer();
@@ -674,7 +674,7 @@ internal partial class Module1
     }
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe GcHandleGt* AllocNullHandle(GcHandleGt* e)
+    internal static unsafe ObjectHandle* AllocNullHandle(ObjectHandle* e)
     {
         System.IntPtr gch = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *((long*)e) = (long)gch.ToPointer();
@@ -688,7 +688,7 @@ internal partial class Module1
     /// Steps 32 bytes per element from the base address stored in the first 8 bytes. For example,
     /// _Pos 2 gives base + 64.
     /// </summary>
-    internal static unsafe scriptRuntimeObjectC* ElementPointer32(std.JkContainer* e, ulong _Pos)
+    internal static unsafe scriptRuntimeObjectC* ElementPointer32(std.RuntimeObjectVector* e, ulong _Pos)
     {
         return (scriptRuntimeObjectC*)(*((long*)e) + (long)(_Pos * 32));
     }
@@ -697,7 +697,7 @@ internal partial class Module1
     /// CopyConstructWideString copies from the source. Without the check, the source would be
     /// cleared before it is read.
     /// </summary>
-    internal static unsafe std.EfIterator* AssignFrom(std.EfIterator* e, std.EfIterator* _Right)
+    internal static unsafe std.WideString* AssignFrom(std.WideString* e, std.WideString* _Right)
     {
         if (e == _Right)
             return e;
@@ -705,7 +705,7 @@ internal partial class Module1
         CopyConstructWideString(e, _Right);
         return e;
     }
-    internal static unsafe std.NdAllocator* PassThrough(std.NdAllocator* e)
+    internal static unsafe std.WideCharAllocator* PassThrough(std.WideCharAllocator* e)
     {
         return e;
     }
@@ -758,7 +758,7 @@ internal partial class Module1
         return _Val;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.IEnumerator PeekEnumerator(aec* e)
+    internal static unsafe System.Collections.IEnumerator PeekEnumerator(EnumeratorHandle* e)
     {
         System.IntPtr handle = new System.IntPtr(*(long*)e);
         System.Runtime.InteropServices.GCHandle gch = (System.Runtime.InteropServices.GCHandle)handle;
@@ -774,56 +774,56 @@ internal partial class Module1
         return _First1;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.NdAllocator* PassThroughAssign(std.NdAllocator* e, std.NdAllocator* other)
+    internal static unsafe std.WideCharAllocator* PassThroughAssign(std.WideCharAllocator* e, std.WideCharAllocator* other)
     {
         return e;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.NfAllocator* PassThroughAssign(std.NfAllocator* e, std.NfAllocator* other)
+    internal static unsafe std.CharAllocator* PassThroughAssign(std.CharAllocator* e, std.CharAllocator* other)
     {
         return e;
     }
-    internal static unsafe StringAllocator* AsAfaFromAff(std.StringAllocatorHolder* e)
+    internal static unsafe StringAllocator* AsStringAllocatorFromHolder(std.StringAllocatorHolder* e)
     {
         return (StringAllocator*)e;
     }
-    internal static unsafe QStringAllocator* AsAfdFromAfg(std.QStringHolder* e)
+    internal static unsafe QStringAllocator* AsQStringAllocatorFromHolder(std.QStringHolder* e)
     {
         return (QStringAllocator*)e;
     }
-    internal static unsafe std.ObjectAllocator* AsAfhFromAes(std.AerAllocatorBase* e)
+    internal static unsafe std.ObjectAllocator* AsObjectAllocatorFromVector(std.StringHandleVector* e)
     {
         return (std.ObjectAllocator*)e;
     }
-    internal static unsafe ScriptAllocatorBase* AsRtFromIm(std.im* e)
+    internal static unsafe ScriptAllocatorBase* AsScriptAllocatorFromIm(std.im* e)
     {
         return (ScriptAllocatorBase*)e;
     }
-    internal static unsafe std.ObjectAllocator* AsAfhFromAfi(std.ObjectHolder* e)
+    internal static unsafe std.ObjectAllocator* AsObjectAllocatorFromHolder(std.ObjectHolder* e)
     {
         return (std.ObjectAllocator*)e;
     }
-    internal static unsafe ScriptAllocatorBase* AsRtFromTa(std.ta* e)
+    internal static unsafe ScriptAllocatorBase* AsScriptAllocatorFromTa(std.ta* e)
     {
         return (ScriptAllocatorBase*)e;
     }
-    internal static unsafe std.EfIterator* PassThrough(std.EfIterator* _Arg)
+    internal static unsafe std.WideString* PassThrough(std.WideString* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe GcHandleGx* PassThrough(GcHandleGx* _Arg)
+    internal static unsafe TypeHandle* PassThrough(TypeHandle* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe ObjectRef* PassThrough(ObjectRef* _Arg)
+    internal static unsafe StringHandle* PassThrough(StringHandle* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.EfIterator* PassThrough2(std.EfIterator* _Val)
+    internal static unsafe std.WideString* PassThrough2(std.WideString* _Val)
     {
         return _Val;
     }
-    internal static unsafe void NoOpAssign(std.NdAllocator* _Left, std.NdAllocator* _Right)
+    internal static unsafe void NoOpAssign(std.WideCharAllocator* _Left, std.WideCharAllocator* _Right)
     {
     }
     internal static ulong PassThrough(ulong _Len)

@@ -232,7 +232,7 @@ internal unsafe partial class Module1
     {
         // The message is stored before the next call, so it is already in place if that call
         // fails.
-        SetErrorMessage((ObjectRef*)e, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetErrorMessage((StringHandle*)e, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
 
@@ -311,14 +311,14 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static CrtImplementationDetails.LanguageSupport* InitLanguageSupport(CrtImplementationDetails.LanguageSupport* e)
     {
-        AllocGcHandle((ObjectRef*)e);
+        AllocGcHandle((StringHandle*)e);
         return e;
     }
 
     [SecurityCritical]
     internal static void FreeLanguageSupport(CrtImplementationDetails.LanguageSupport* e)
     {
-        FreeGcHandle((ObjectRef*)e);
+        FreeGcHandle((StringHandle*)e);
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
         {
             // The message is set first so that the load exception thrown below carries it,
             // whatever fails afterwards.
-            SetErrorMessage((ObjectRef*)e, "The C++ module failed to load.\n");
+            SetErrorMessage((StringHandle*)e, "The C++ module failed to load.\n");
             // The increment and the flag are set inside a finally of a constrained region, so a
             // thread abort cannot fall between the two.
             RuntimeHelpers.PrepareConstrainedRegions();
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
             }
             // The message is read back from the handle after cleanup, so it is whatever the handle
             // holds at that point.
-            ThrowModuleLoadException(GetString((ObjectRef*)e), ex);
+            ThrowModuleLoadException(GetString((StringHandle*)e), ex);
         }
         catch
         {
@@ -363,12 +363,12 @@ internal unsafe partial class Module1
             {
                 CleanupAfterFailure(e, null);
             }
-            ThrowModuleLoadException(GetString((ObjectRef*)e), null);
+            ThrowModuleLoadException(GetString((StringHandle*)e), null);
         }
     }
 
     [SecurityCritical]
-    internal static ObjectRef* SetErrorMessage(ObjectRef* e, string message)
+    internal static StringHandle* SetErrorMessage(StringHandle* e, string message)
     {
         // The first eight bytes of e hold a GCHandle as an integer. Only its Target is replaced;
         // the handle itself stays the same.
@@ -378,7 +378,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static ObjectRef* AllocGcHandle(ObjectRef* e)
+    internal static StringHandle* AllocGcHandle(StringHandle* e)
     {
         // Allocates a handle with a null target and stores it in the first eight bytes.
         // FreeLanguageSupport is the matching release.

@@ -35,7 +35,7 @@ internal unsafe partial class Module1
     {
         if (*(long*)other != 0)
         {
-            CopyGcHandleGx((GcHandleGx*)self, (GcHandleGx*)other);
+            CopyObjectHandle((ObjectHandle*)self, (ObjectHandle*)other);
         }
         else
         {
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
     {
         if (*(long*)self != 0)
         {
-            FreeGcHandleGx((GcHandleGx*)self);
+            FreeObjectHandle((ObjectHandle*)self);
         }
     }
 
@@ -165,17 +165,17 @@ internal unsafe partial class Module1
         return DeleteHandleValue(self, flags, 16);
     }
 
-    internal static scriptDebugC.debugBreakPointS* AllocateBreakPointArray(PfAllocator* self, ulong _Count)
+    internal static scriptDebugC.debugBreakPointS* AllocateBreakPointArray(BreakPointAllocator* self, ulong _Count)
     {
         return (scriptDebugC.debugBreakPointS*)AllocElements(_Count, 16);
     }
 
-    internal static scriptContainerClassListEntryS* AllocateClassEntryArray(PnAllocator* self, ulong _Count)
+    internal static scriptContainerClassListEntryS* AllocateClassEntryArray(ClassEntryAllocator* self, ulong _Count)
     {
         return (scriptContainerClassListEntryS*)AllocElements(_Count, 12);
     }
 
-    internal static scriptContainerFunctionListEntryS* AllocateFunctionEntryArray(PtAllocator* self, ulong _Count)
+    internal static scriptContainerFunctionListEntryS* AllocateFunctionEntryArray(FunctionEntryAllocator* self, ulong _Count)
     {
         return (scriptContainerFunctionListEntryS*)AllocElements(_Count, 20);
     }
@@ -185,19 +185,19 @@ internal unsafe partial class Module1
         return (scriptTypeInfoFuncParameterDescS*)AllocElements(_Count, 16);
     }
 
-    internal static scriptRuntimeObjectC* AllocateRuntimeObjectArray(QhAllocator* self, ulong _Count)
+    internal static scriptRuntimeObjectC* AllocateRuntimeObjectArray(RuntimeObjectAllocator* self, ulong _Count)
     {
         return (scriptRuntimeObjectC*)AllocElements(_Count, 32);
     }
 
     internal static void FreeAssemblySlot(AssemblySlot* self)
     {
-        FreeGcHandleGv((GcHandleGv*)self);
+        FreeAssemblyHandle((AssemblyHandle*)self);
     }
 
     internal static void FreeTypeSlot(TypeSlot* self)
     {
-        FreeGcHandleGx((GcHandleGx*)self);
+        FreeTypeHandle((TypeHandle*)self);
     }
 
     /// <summary>

@@ -50,118 +50,118 @@ internal struct scriptStringC
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleGt
+internal struct ObjectHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseHandle(GcHandleGt* _This)
+    public unsafe static void ReleaseHandle(ObjectHandle* _This)
     {
-        Module1.FreeGcHandleGt(_This);
+        Module1.FreeObjectHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleGv
+internal struct AssemblyHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseArray(GcHandleGv* _This)
+    public unsafe static void ReleaseHandle(AssemblyHandle* _This)
     {
-        Module1.FreeGcHandleGv(_This);
+        Module1.FreeAssemblyHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleGx
+internal struct TypeHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseString(GcHandleGx* _This)
+    public unsafe static void ReleaseHandle(TypeHandle* _This)
     {
-        Module1.FreeGcHandleGx(_This);
+        Module1.FreeTypeHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleGz
+internal struct PropertyInfoHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseResource(GcHandleGz* _This)
+    public unsafe static void ReleaseHandle(PropertyInfoHandle* _This)
     {
-        Module1.FreeGcHandleGz(_This);
+        Module1.FreePropertyInfoHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleHb
+internal struct FieldInfoHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseHandle(GcHandleHb* _This)
+    public unsafe static void ReleaseHandle(FieldInfoHandle* _This)
     {
-        Module1.FreeGcHandleHb(_This);
+        Module1.FreeFieldInfoHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleHd
+internal struct ParameterInfoHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseTable(GcHandleHd* _This)
+    public unsafe static void ReleaseHandle(ParameterInfoHandle* _This)
     {
-        Module1.FreeGcHandleHd(_This);
+        Module1.FreeParameterInfoHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleHf
+internal struct MethodBaseHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseStream(GcHandleHf* _This)
+    public unsafe static void ReleaseHandle(MethodBaseHandle* _This)
     {
-        Module1.FreeGcHandleHf(_This);
+        Module1.FreeMethodBaseHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleHh
+internal struct MethodInfoHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseThread(GcHandleHh* _This)
+    public unsafe static void ReleaseHandle(MethodInfoHandle* _This)
     {
-        Module1.FreeGcHandleHh(_This);
+        Module1.FreeMethodInfoHandle(_This);
     }
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct GcHandleHj
+internal struct InvokeBinderHandle
 {
     private long _handle;
 
     [SpecialName]
-    public unsafe static void ReleaseProcess(GcHandleHj* _This)
+    public unsafe static void ReleaseHandle(InvokeBinderHandle* _This)
     {
-        Module1.FreeGcHandleHj(_This);
+        Module1.FreeInvokeBinderHandle(_This);
     }
 }
 
@@ -175,14 +175,14 @@ internal struct adm
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct aea
+internal struct ParameterModifierHandle
 {
     private long _handle;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct aec
+internal struct EnumeratorHandle
 {
     private long _handle;
 }
@@ -203,14 +203,14 @@ internal struct aee
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct aeh
+internal struct MemberTypesHandle
 {
     private long _handle;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct AdvItem
+internal struct ObjectArrayHandle
 {
     private long _handle;
 }
@@ -231,21 +231,21 @@ internal struct EnumerableHandle
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct ObjectRef
+internal struct StringHandle
 {
     private long _handle;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct ParameterInfoHandle
+internal struct ParameterInfoArrayHandle
 {
     private long _handle;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct TypeHandle
+internal struct TypeArrayHandle
 {
     private long _handle;
 }
@@ -295,7 +295,7 @@ internal struct TypeSlot
 // Eight-byte slots that hold one native pointer.
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct NjHolder
+internal struct CharBufferHolder
 {
     private long _pointer;
 }
@@ -344,35 +344,35 @@ internal struct VbValue
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct VpValue
+internal struct RuntimeObjectVectorPtr
 {
     private long _pointer;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct VsValue
+internal struct FuncParameterVectorPtr
 {
     private long _pointer;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct VtValue
+internal struct FunctionEntryVectorPtr
 {
     private long _pointer;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct VuValue
+internal struct ClassEntryVectorPtr
 {
     private long _pointer;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct VvValue
+internal struct BreakPointVectorPtr
 {
     private long _pointer;
 }
@@ -381,21 +381,21 @@ internal struct VvValue
 // of the block. FuncParameterAllocator is also used as its own vector's allocator.
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 [NativeCppClass]
-internal struct HwContainer
+internal struct BreakPointVector
 {
     private long _first;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 [NativeCppClass]
-internal struct IoContainer
+internal struct ClassEntryVector
 {
     private long _first;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 [NativeCppClass]
-internal struct GoContainer
+internal struct FunctionEntryVector
 {
     private long _first;
 }
@@ -409,22 +409,22 @@ internal struct FuncParameterAllocator
 
 // Tags and stateless allocators: only pointed to or passed, never read.
 [NativeCppClass]
-internal struct PfAllocator
+internal struct BreakPointAllocator
 {
 }
 
 [NativeCppClass]
-internal struct PnAllocator
+internal struct ClassEntryAllocator
 {
 }
 
 [NativeCppClass]
-internal struct PtAllocator
+internal struct FunctionEntryAllocator
 {
 }
 
 [NativeCppClass]
-internal struct QhAllocator
+internal struct RuntimeObjectAllocator
 {
 }
 

@@ -76,19 +76,19 @@ internal unsafe partial class Module1
         words[2] = 0;
     }
 
-    internal static void ReallocateBreakPoints(HwContainer* self, ulong _Newcapacity)
+    internal static void ReallocateBreakPoints(BreakPointVector* self, ulong _Newcapacity)
     {
-        ReserveVector<PfAllocator, scriptDebugC.debugBreakPointS>(CastHwToPf(self), _Newcapacity, &AllocBreakPoints);
+        ReserveVector<BreakPointAllocator, scriptDebugC.debugBreakPointS>(CastBreakPointVectorToAllocator(self), _Newcapacity, &AllocBreakPoints);
     }
 
-    internal static void ReallocateClassEntries(IoContainer* self, ulong _Newcapacity)
+    internal static void ReallocateClassEntries(ClassEntryVector* self, ulong _Newcapacity)
     {
-        ReserveVector<PnAllocator, scriptContainerClassListEntryS>(CastIoToPn(self), _Newcapacity, &AllocClassEntries);
+        ReserveVector<ClassEntryAllocator, scriptContainerClassListEntryS>(CastClassEntryVectorToAllocator(self), _Newcapacity, &AllocClassEntries);
     }
 
-    internal static void ReallocateFunctionEntries(GoContainer* self, ulong _Newcapacity)
+    internal static void ReallocateFunctionEntries(FunctionEntryVector* self, ulong _Newcapacity)
     {
-        ReserveVector<PtAllocator, scriptContainerFunctionListEntryS>(CastGoToPt(self), _Newcapacity, &AllocFunctionEntries);
+        ReserveVector<FunctionEntryAllocator, scriptContainerFunctionListEntryS>(CastFunctionEntryVectorToAllocator(self), _Newcapacity, &AllocFunctionEntries);
     }
 
     internal static void ReallocateFuncParameters(FuncParameterAllocator* self, ulong _Newcapacity)
@@ -96,36 +96,36 @@ internal unsafe partial class Module1
         ReserveVector<FuncParameterAllocator, scriptTypeInfoFuncParameterDescS>(self, _Newcapacity, &AllocParamDescs);
     }
 
-    internal static void ReallocateRuntimeObjects(std.JkContainer* self, ulong _Newcapacity)
+    internal static void ReallocateRuntimeObjects(std.RuntimeObjectVector* self, ulong _Newcapacity)
     {
-        ReserveVector<QhAllocator, scriptRuntimeObjectC>(CastJkToQh(self), _Newcapacity, &AllocRuntimeObjects);
+        ReserveVector<RuntimeObjectAllocator, scriptRuntimeObjectC>(CastRuntimeObjectVectorToAllocator(self), _Newcapacity, &AllocRuntimeObjects);
     }
 
     internal static void FreeBreakPointVector(ulong vector)
     {
-        ReleaseVector<PfAllocator, scriptDebugC.debugBreakPointS>(CastHwToPf((HwContainer*)vector), &DestroyBreakPoint);
+        ReleaseVector<BreakPointAllocator, scriptDebugC.debugBreakPointS>(CastBreakPointVectorToAllocator((BreakPointVector*)vector), &DestroyBreakPoint);
         delete((void*)vector);
     }
 
-    internal static void FreeClassEntryVector(IoContainer* self)
+    internal static void FreeClassEntryVector(ClassEntryVector* self)
     {
-        ReleaseVector<PnAllocator, scriptContainerClassListEntryS>(CastIoToPn(self), &DestroyClassEntry);
+        ReleaseVector<ClassEntryAllocator, scriptContainerClassListEntryS>(CastClassEntryVectorToAllocator(self), &DestroyClassEntry);
     }
 
     internal static void FreeClassEntryVector(ulong vector)
     {
-        FreeClassEntryVector((IoContainer*)vector);
+        FreeClassEntryVector((ClassEntryVector*)vector);
         delete((void*)vector);
     }
 
-    internal static void FreeFunctionEntryVector(GoContainer* self)
+    internal static void FreeFunctionEntryVector(FunctionEntryVector* self)
     {
-        ReleaseVector<PtAllocator, scriptContainerFunctionListEntryS>(CastGoToPt(self), &DestroyFunctionEntry);
+        ReleaseVector<FunctionEntryAllocator, scriptContainerFunctionListEntryS>(CastFunctionEntryVectorToAllocator(self), &DestroyFunctionEntry);
     }
 
     internal static void FreeFunctionEntryVector(ulong vector)
     {
-        FreeFunctionEntryVector((GoContainer*)vector);
+        FreeFunctionEntryVector((FunctionEntryVector*)vector);
         delete((void*)vector);
     }
 
@@ -142,14 +142,14 @@ internal unsafe partial class Module1
 
     internal static void FreeRuntimeObjectVector(ulong vector)
     {
-        ReleaseVector<QhAllocator, scriptRuntimeObjectC>(CastJkToQh((std.JkContainer*)vector), &DestroyRuntimeObject);
+        ReleaseVector<RuntimeObjectAllocator, scriptRuntimeObjectC>(CastRuntimeObjectVectorToAllocator((std.RuntimeObjectVector*)vector), &DestroyRuntimeObject);
         delete((void*)vector);
     }
 
     /// <summary>
     /// Frees the wide string's buffer, which holds capacity + 1 chars, and empties the string.
     /// </summary>
-    internal static void FreeWideString(std.EfIterator* self)
+    internal static void FreeWideString(std.WideString* self)
     {
         long* words = (long*)self;
         FreeBlock((void*)words[0], (ulong)(words[2] + 1) * 2);
@@ -158,11 +158,11 @@ internal unsafe partial class Module1
         words[2] = 0;
     }
 
-    internal static void CopyConstructWideString(std.EfIterator* e, std.EfIterator* r)
+    internal static void CopyConstructWideString(std.WideString* e, std.WideString* r)
     {
         long* words = (long*)e;
         ulong length = (ulong)((long*)r)[1];
-        ushort* buffer = AllocUshortBufferGrow(CastEfToNd(e), &length);
+        ushort* buffer = AllocUshortBufferGrow(CastWideStringToAllocator(e), &length);
         CopyChars(buffer, (ushort*)((long*)r)[0], length);
         buffer[length] = 0;
         words[0] = (long)buffer;
@@ -194,17 +194,17 @@ internal unsafe partial class Module1
         return (long*)words[1] - 1;
     }
 
-    internal static void EmplaceBack(std.AerAllocatorBase* self, ObjectRef* _Val)
+    internal static void EmplaceBack(std.StringHandleVector* self, StringHandle* _Val)
     {
         CopyHandleValue(AppendHandleSlot((long*)self), _Val, 8);
     }
 
-    internal static void EmplaceBack(std.GxAllocatorBase* self, GcHandleGx* _Val)
+    internal static void EmplaceBack(std.TypeHandleVector* self, TypeHandle* _Val)
     {
-        CopyGcHandleGx((GcHandleGx*)AppendHandleSlot((long*)self), _Val);
+        CopyTypeHandle((TypeHandle*)AppendHandleSlot((long*)self), _Val);
     }
 
-    internal static void FreeHandleVector(std.AerAllocatorBase* self)
+    internal static void FreeHandleVector(std.StringHandleVector* self)
     {
         ReleaseVector<long, long>((long*)self, &DestroyHandleSlot);
     }

@@ -165,7 +165,7 @@ namespace ScriptBridge.Tests
         private static bool Query(Type type, delegate*<cli_system_type*, bool> query)
         {
             long slot = 0;
-            Module1.AllocGcHandle((GcHandleGx*)&slot, type);
+            Module1.AllocGcHandle((TypeHandle*)&slot, type);
             bool answer = query((cli_system_type*)&slot);
             Module1.ReleaseType((cli_system_type*)&slot);
             Assert.Equal(0, slot);
@@ -196,23 +196,23 @@ namespace ScriptBridge.Tests
         public void MethodAndAssemblyQueriesOverASlot()
         {
             long slot = 0;
-            Module1.AllocGcHandle((GcHandleHf*)&slot, typeof(Math).GetMethod("Abs", new[] { typeof(int) }));
+            Module1.AllocGcHandle((MethodBaseHandle*)&slot, typeof(Math).GetMethod("Abs", new[] { typeof(int) }));
             Assert.True(Module1.MethodIsStatic((cli_system_reflection_methodbase*)&slot));
             Assert.True(Module1.MethodIsPublic((cli_system_reflection_methodbase*)&slot));
             Assert.False(Module1.MethodIsPrivate((cli_system_reflection_methodbase*)&slot));
-            Module1.FreeGcHandleHf((GcHandleHf*)&slot);
-            Module1.AllocGcHandle((GcHandleHf*)&slot, typeof(BridgeTests).GetMethod("Query", BindingFlags.NonPublic | BindingFlags.Static));
+            Module1.FreeMethodBaseHandle((MethodBaseHandle*)&slot);
+            Module1.AllocGcHandle((MethodBaseHandle*)&slot, typeof(BridgeTests).GetMethod("Query", BindingFlags.NonPublic | BindingFlags.Static));
             Assert.True(Module1.MethodIsPrivate((cli_system_reflection_methodbase*)&slot));
             Assert.False(Module1.MethodIsPublic((cli_system_reflection_methodbase*)&slot));
-            Module1.FreeGcHandleHf((GcHandleHf*)&slot);
+            Module1.FreeMethodBaseHandle((MethodBaseHandle*)&slot);
 
-            Module1.AllocGcHandle((GcHandleHh*)&slot, typeof(Measured).GetProperty("Measure").GetGetMethod());
+            Module1.AllocGcHandle((MethodInfoHandle*)&slot, typeof(Measured).GetProperty("Measure").GetGetMethod());
             Assert.True(Module1.IsMethodMember((cli_system_reflection_methodinfo*)&slot));
             Assert.False(Module1.IsPropertyMember((cli_system_reflection_methodinfo*)&slot));
-            Module1.FreeGcHandleHh((GcHandleHh*)&slot);
+            Module1.FreeMethodInfoHandle((MethodInfoHandle*)&slot);
 
-            Module1.AllocGcHandle((GcHandleGv*)&slot, typeof(object).Assembly);
-            Assert.Same(typeof(object).Assembly, Module1.GetAssembly((GcHandleGv*)&slot));
+            Module1.AllocGcHandle((AssemblyHandle*)&slot, typeof(object).Assembly);
+            Assert.Same(typeof(object).Assembly, Module1.GetAssembly((AssemblyHandle*)&slot));
             Module1.ReleaseAssembly((cli_system_reflection_assembly*)&slot);
             Assert.Equal(0, slot);
         }

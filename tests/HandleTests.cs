@@ -49,14 +49,14 @@ namespace ScriptBridge.Tests
         public void CopyEnumeratorSharesOneEnumeratorAndItsPosition()
         {
             long source = 0, shared = 0;
-            Module1.AllocGcHandle((aec*)&source, new List<string> { "first", "second" }.GetEnumerator());
-            Module1.AllocNullHandle((aec*)&shared);
-            Module1.CopyEnumerator((aec*)&shared, (aec*)&source);
-            Assert.True(Module1.GetEnumerator((aec*)&source).MoveNext());
-            Assert.True(Module1.GetEnumerator((aec*)&shared).MoveNext());
-            Assert.Equal("second", Module1.PeekEnumerator((aec*)&source).Current);
-            Module1.FreeGcHandle((aec*)&source);
-            Module1.FreeGcHandle((aec*)&shared);
+            Module1.AllocGcHandle((EnumeratorHandle*)&source, new List<string> { "first", "second" }.GetEnumerator());
+            Module1.AllocNullHandle((EnumeratorHandle*)&shared);
+            Module1.CopyEnumerator((EnumeratorHandle*)&shared, (EnumeratorHandle*)&source);
+            Assert.True(Module1.GetEnumerator((EnumeratorHandle*)&source).MoveNext());
+            Assert.True(Module1.GetEnumerator((EnumeratorHandle*)&shared).MoveNext());
+            Assert.Equal("second", Module1.PeekEnumerator((EnumeratorHandle*)&source).Current);
+            Module1.FreeGcHandle((EnumeratorHandle*)&source);
+            Module1.FreeGcHandle((EnumeratorHandle*)&shared);
         }
 
         [Fact]
@@ -64,23 +64,23 @@ namespace ScriptBridge.Tests
         {
             long slot = 0;
             var items = new object[] { "a", 1 };
-            Module1.AllocNullHandle((AdvItem*)&slot);
-            Assert.Null(Module1.GetObjectArray((AdvItem*)&slot));
-            Module1.SetObjectArray((AdvItem*)&slot, items);
-            Assert.Same(items, Module1.GetObjectArrayHandle((AdvItem*)&slot));
-            Module1.FreeGcHandle((AdvItem*)&slot);
+            Module1.AllocNullHandle((ObjectArrayHandle*)&slot);
+            Assert.Null(Module1.GetObjectArray((ObjectArrayHandle*)&slot));
+            Module1.SetObjectArray((ObjectArrayHandle*)&slot, items);
+            Assert.Same(items, Module1.GetObjectArrayHandle((ObjectArrayHandle*)&slot));
+            Module1.FreeGcHandle((ObjectArrayHandle*)&slot);
 
             var modifier = new ParameterModifier(2);
             modifier[1] = true;
-            Module1.AllocNullHandle((aea*)&slot);
-            Module1.SetParameterModifier((aea*)&slot, modifier);
-            Assert.True(Module1.GetParameterModifier((aea*)&slot)[1]);
-            Module1.FreeGcHandle((aea*)&slot);
+            Module1.AllocNullHandle((ParameterModifierHandle*)&slot);
+            Module1.SetParameterModifier((ParameterModifierHandle*)&slot, modifier);
+            Assert.True(Module1.GetParameterModifier((ParameterModifierHandle*)&slot)[1]);
+            Module1.FreeGcHandle((ParameterModifierHandle*)&slot);
 
-            Module1.AllocNullHandle((GcHandleGt*)&slot);
-            Module1.SetTarget((GcHandleGt*)&slot, items);
-            Assert.Same(items, Module1.GetTargetObject((GcHandleGt*)&slot));
-            Module1.FreeGcHandleGt((GcHandleGt*)&slot);
+            Module1.AllocNullHandle((ObjectHandle*)&slot);
+            Module1.SetTarget((ObjectHandle*)&slot, items);
+            Assert.Same(items, Module1.GetTargetObject((ObjectHandle*)&slot));
+            Module1.FreeObjectHandle((ObjectHandle*)&slot);
         }
 
         [Fact]
@@ -90,23 +90,23 @@ namespace ScriptBridge.Tests
             long text = 0;
             foreach (string value in new[] { "one", "two", "three" })
             {
-                Module1.AllocGcHandle((ObjectRef*)&text, value);
-                Module1.SetElementPointer((std.AerAllocatorBase*)vector, (ObjectRef*)&text);
-                Module1.FreeGcHandle((ObjectRef*)&text);
+                Module1.AllocGcHandle((StringHandle*)&text, value);
+                Module1.PushBack((std.StringHandleVector*)vector, (StringHandle*)&text);
+                Module1.FreeGcHandle((StringHandle*)&text);
             }
             Assert.Equal(3, (vector[1] - vector[0]) / 8);
             Assert.Equal(4, (vector[2] - vector[0]) / 8);
-            Assert.Equal("one", Module1.GetString(Module1.ElementPointer8((std.AerAllocatorBase*)vector, 0)));
-            Assert.Equal("three", Module1.GetString(Module1.ElementPointer8((std.AerAllocatorBase*)vector, 2)));
-            Module1.ResetBuffer((std.AerAllocatorBase*)vector);
+            Assert.Equal("one", Module1.GetString(Module1.ElementPointer8((std.StringHandleVector*)vector, 0)));
+            Assert.Equal("three", Module1.GetString(Module1.ElementPointer8((std.StringHandleVector*)vector, 2)));
+            Module1.ResetBuffer((std.StringHandleVector*)vector);
             Assert.Equal(new long[] { 0, 0, 0 }, new[] { vector[0], vector[1], vector[2] });
 
             long type = 0;
-            Module1.AllocGcHandle((GcHandleGx*)&type, typeof(string));
-            Module1.AssignValue((std.GxAllocatorBase*)vector, (GcHandleGx*)&type);
-            Module1.AssignValue((std.GxAllocatorBase*)vector, (GcHandleGx*)&type);
-            Module1.FreeGcHandleGx((GcHandleGx*)&type);
-            Assert.Equal(typeof(string), Module1.GetRuntimeType((GcHandleGx*)vector[0] + 1));
+            Module1.AllocGcHandle((TypeHandle*)&type, typeof(string));
+            Module1.PushBack((std.TypeHandleVector*)vector, (TypeHandle*)&type);
+            Module1.PushBack((std.TypeHandleVector*)vector, (TypeHandle*)&type);
+            Module1.FreeTypeHandle((TypeHandle*)&type);
+            Assert.Equal(typeof(string), Module1.GetRuntimeType((TypeHandle*)vector[0] + 1));
             Module1.DestroyIm((std.im*)vector);
             Assert.Equal(0, vector[1]);
         }

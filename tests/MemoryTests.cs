@@ -62,10 +62,10 @@ namespace ScriptBridge.Tests
             long* empty = (long*)Module1.@new(24);
             empty[0] = empty[1] = empty[2] = 0;
 
-            Module1.AssignFrom((std.EfIterator*)empty, (std.EfIterator*)source);
-            Module1.AssignFrom((std.EfIterator*)used, (std.EfIterator*)source);
+            Module1.AssignFrom((std.WideString*)empty, (std.WideString*)source);
+            Module1.AssignFrom((std.WideString*)used, (std.WideString*)source);
             long buffer = source[0];
-            Module1.AssignFrom((std.EfIterator*)source, (std.EfIterator*)source);
+            Module1.AssignFrom((std.WideString*)source, (std.WideString*)source);
 
             Assert.Equal("hello", Read(empty));
             Assert.Equal("hello", Read(used));
@@ -75,7 +75,7 @@ namespace ScriptBridge.Tests
             Assert.Equal("hello", Read(source));
             foreach (long* words in new[] { (IntPtr)source, (IntPtr)used, (IntPtr)empty })
             {
-                Module1.FreeWideString((std.EfIterator*)words);
+                Module1.FreeWideString((std.WideString*)words);
                 Module1.delete(words);
             }
         }
@@ -83,51 +83,51 @@ namespace ScriptBridge.Tests
         [Fact]
         public void ReserveGrowsAVectorAndKeepsItsElementsUntilReleased()
         {
-            // The vector lives in its own block, as FreeVp expects.
+            // The vector lives in its own block, as FreeRuntimeObjectVectorPtr expects.
             long* vector = (long*)Module1.@new(24);
             vector[0] = vector[1] = vector[2] = 0;
-            Module1.ReserveJk((std.JkContainer*)vector, 1);
+            Module1.ReserveRuntimeObjects((std.RuntimeObjectVector*)vector, 1);
             long source = 0;
-            Module1.AllocGcHandle((GcHandleGt*)&source, "kept");
+            Module1.AllocGcHandle((ObjectHandle*)&source, "kept");
             Module1.CopyRuntimeObject(null, (scriptRuntimeObjectC*)vector[0], (scriptRuntimeObjectC*)&source);
-            Module1.FreeGcHandleGt((GcHandleGt*)&source);
+            Module1.FreeObjectHandle((ObjectHandle*)&source);
             vector[1] = vector[0] + 32;
 
-            Module1.ReserveJk((std.JkContainer*)vector, 200);
+            Module1.ReserveRuntimeObjects((std.RuntimeObjectVector*)vector, 200);
             Assert.Equal(200 * 32, vector[2] - vector[0]);
             Assert.Equal(32, vector[1] - vector[0]);
-            scriptRuntimeObjectC* element = Module1.ElementPointer32((std.JkContainer*)vector, 0);
-            Assert.Equal("kept", Module1.GetTargetObject((GcHandleGt*)element));
-            Module1.ReserveJk((std.JkContainer*)vector, 2);
+            scriptRuntimeObjectC* element = Module1.ElementPointer32((std.RuntimeObjectVector*)vector, 0);
+            Assert.Equal("kept", Module1.GetTargetObject((ObjectHandle*)element));
+            Module1.ReserveRuntimeObjects((std.RuntimeObjectVector*)vector, 2);
             Assert.Equal(200 * 32, vector[2] - vector[0]);
 
             long owner = (long)vector;
-            Module1.FreeVp((VpValue*)&owner);
+            Module1.FreeRuntimeObjectVectorPtr((RuntimeObjectVectorPtr*)&owner);
             owner = 0;
-            Module1.FreeVp((VpValue*)&owner);
+            Module1.FreeRuntimeObjectVectorPtr((RuntimeObjectVectorPtr*)&owner);
 
-            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveHw(null, Module1.MaxCountHw(null) + 1));
-            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveIo(null, Module1.MaxCountIo(null) + 1));
-            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveGo(null, Module1.MaxCountGo(null) + 1));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveBreakPoints(null, Module1.MaxCountBreakPointVector(null) + 1));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveClassEntries(null, Module1.MaxCountClassEntryVector(null) + 1));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveFunctionEntries(null, Module1.MaxCountFunctionEntryVector(null) + 1));
         }
 
         [Fact]
         public void ReleasingAContainerDestroysEachElementAndEmptiesIt()
         {
             long* vector = stackalloc long[3] { 0, 0, 0 };
-            Module1.ReserveIo((IoContainer*)vector, 3);
+            Module1.ReserveClassEntries((ClassEntryVector*)vector, 3);
             long source = 0;
-            Module1.AllocGcHandle((GcHandleGt*)&source, "entry");
+            Module1.AllocGcHandle((ObjectHandle*)&source, "entry");
             var entries = (scriptContainerClassListEntryS*)vector[0];
             Module1.CopyClassEntry(null, entries, (scriptContainerClassListEntryS*)&source);
             Module1.CopyClassEntry(null, entries + 1, (scriptContainerClassListEntryS*)&source);
-            Module1.FreeGcHandleGt((GcHandleGt*)&source);
+            Module1.FreeObjectHandle((ObjectHandle*)&source);
             vector[1] = (long)(entries + 2);
             Assert.Equal(36, vector[2] - vector[0]);
 
             Module1.DestroyClassEntry(null, entries + 1);
             Assert.Equal(0, *(long*)(entries + 1));
-            Module1.ReleaseIoContainer((IoContainer*)vector);
+            Module1.ReleaseClassEntryVector((ClassEntryVector*)vector);
             Assert.Equal(new long[] { 0, 0, 0 }, new[] { vector[0], vector[1], vector[2] });
         }
 
@@ -135,9 +135,9 @@ namespace ScriptBridge.Tests
         public void AnNjHolderHandsItsBufferOnOnce()
         {
             long holder = 0;
-            Module1.AllocNjPointer((NjHolder*)&holder, 32);
-            sbyte* buffer = Module1.GetNjPointer((NjHolder*)&holder);
-            Assert.True(buffer == Module1.TakeNjPointer((NjHolder*)&holder));
+            Module1.AllocCharBuffer((CharBufferHolder*)&holder, 32);
+            sbyte* buffer = Module1.GetCharBuffer((CharBufferHolder*)&holder);
+            Assert.True(buffer == Module1.TakeCharBuffer((CharBufferHolder*)&holder));
             Assert.Equal(0, holder);
 
             var handle = new NativeBufferHandle();
@@ -146,8 +146,8 @@ namespace ScriptBridge.Tests
             handle.Dispose();
             handle.Dispose();
 
-            Module1.AllocNjPointer((NjHolder*)&holder, 8);
-            Module1.FreeNjPointer((NjHolder*)&holder);
+            Module1.AllocCharBuffer((CharBufferHolder*)&holder, 8);
+            Module1.FreeCharBuffer((CharBufferHolder*)&holder);
         }
 
         [Fact]

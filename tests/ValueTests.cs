@@ -8,13 +8,13 @@ namespace ScriptBridge.Tests
         private static long Handle(object target)
         {
             long slot = 0;
-            Module1.AllocGcHandle((GcHandleGt*)&slot, target);
+            Module1.AllocGcHandle((ObjectHandle*)&slot, target);
             return slot;
         }
 
         private static object Target(void* value)
         {
-            return Module1.GetTargetObject((GcHandleGt*)value);
+            return Module1.GetTargetObject((ObjectHandle*)value);
         }
 
         [Fact]
@@ -121,9 +121,9 @@ namespace ScriptBridge.Tests
         [Fact]
         public void ElementArraysRefuseACountPastTheirLimit()
         {
-            ulong* count = stackalloc ulong[1] { Module1.MaxCountPf(null) + 1 };
+            ulong* count = stackalloc ulong[1] { Module1.MaxCountBreakPointAllocator(null) + 1 };
             Assert.Throws<OverflowException>(() => Module1.AllocBreakPoints(null, count));
-            *count = Module1.MaxCountPn(null) + 1;
+            *count = Module1.MaxCountClassEntryAllocator(null) + 1;
             Assert.Throws<OverflowException>(() => Module1.AllocClassEntries(null, count));
             *count = 0;
             Assert.True(Module1.AllocRuntimeObjects(null, count) == null);

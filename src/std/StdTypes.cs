@@ -52,21 +52,21 @@ namespace std
     // end of the block.
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct JkContainer
+    internal struct RuntimeObjectVector
     {
         private long _first;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct AerAllocatorBase
+    internal struct StringHandleVector
     {
         private long _first;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct GxAllocatorBase
+    internal struct TypeHandleVector
     {
         private long _first;
     }
@@ -120,18 +120,18 @@ namespace std
         private long _first;
     }
 
-    // Strings: word 0 the buffer or null, word 1 the length, word 2 the capacity. EfIterator holds
-    // 16-bit chars, EgIterator bytes.
+    // Strings: word 0 the buffer or null, word 1 the length, word 2 the capacity. WideString holds
+    // 16-bit chars, NarrowString bytes.
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    internal struct EfIterator
+    internal struct WideString
     {
         private long _buffer;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    internal struct EgIterator
+    internal struct NarrowString
     {
         private long _buffer;
     }
@@ -238,12 +238,12 @@ namespace std
 
     // Tags and stateless allocators: only pointed to or passed, never read.
     [NativeCppClass]
-    internal struct NdAllocator
+    internal struct WideCharAllocator
     {
     }
 
     [NativeCppClass]
-    internal struct NfAllocator
+    internal struct CharAllocator
     {
     }
 
