@@ -18,7 +18,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self) {
-        __ExceptionPtrDestroy((void*)self);
+        __ExceptionPtrDestroy(self);
     }
 
     internal static long MaxLongValue() {
@@ -249,7 +249,7 @@ internal partial class Module1 {
     internal static unsafe ulong* PickGreaterULongPtr(ulong* _Left, ulong* _Right) {
         ulong* result;
         // Both words are compared as unsigned values. On a tie, the left pointer is returned.
-        if ((ulong)(*((long*)_Left)) >= (ulong)(*((long*)_Right))) {
+        if (*_Left >= *_Right) {
             result = _Left;
         } else {
             result = _Right;
@@ -312,7 +312,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe FuncParameterAllocator* CastFuncParameterVectorToAllocator(FuncParameterAllocator* self) {
-        return (FuncParameterAllocator*)self;
+        return self;
     }
 
     internal static unsafe FuncParameterAllocator* IdentityFuncParameterAllocator(FuncParameterAllocator* self, FuncParameterAllocator* _Al) {
@@ -347,7 +347,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe ulong MaxSizeWideCharAllocator(WideCharAllocator* allocator) {
-        return 9223372036854775807;
+        return long.MaxValue;
     }
 
     internal static unsafe CharAllocator* CastNarrowStringToAllocator(NarrowString* self) {
@@ -398,7 +398,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe FuncParameterAllocator* CastFuncParameterVectorToAllocatorView(FuncParameterAllocator* self) {
-        return (FuncParameterAllocator*)self;
+        return self;
     }
 
     internal static unsafe RuntimeObjectAllocator* CastScToRuntimeObjectAllocator(ScValue* self) {
@@ -468,7 +468,7 @@ internal partial class Module1 {
         ulong* result;
         // The comparison is written as right >= left, so a tie returns the left pointer. For
         // example, with 5 and 5 the result is _Left.
-        if ((ulong)(*((long*)_Right)) >= (ulong)(*((long*)_Left))) {
+        if (*_Right >= *_Left) {
             result = _Left;
         } else {
             result = _Right;
@@ -517,7 +517,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void AssignUshortPtr(ushort** _Obj, ushort** value) {
-        *((long*)_Obj) = (*((long*)value));
+        *_Obj = *value;
     }
 
     internal static unsafe ushort* IdentityUshortPtr(ushort* _Ptr) {
@@ -529,11 +529,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void AssignSbytePtr(sbyte** _Obj, sbyte** value) {
-        *((long*)_Obj) = (*((long*)value));
+        *_Obj = *value;
     }
 
     internal static unsafe void AssignUshortPtrAlt(ushort** _Obj, ushort** value) {
-        *((long*)_Obj) = (*((long*)value));
+        *_Obj = *value;
     }
 
     internal static unsafe void ResetUshortPtr(ushort** _Obj) {
@@ -623,7 +623,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe ulong MaxSizeNarrowString(NarrowString* self) {
-        return 9223372036854775807;
+        return long.MaxValue;
     }
 
     internal static unsafe ulong MaxCountBreakPointVector(BreakPointVector* self) {
@@ -686,7 +686,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptDebugC.debugBreakPointS* DerefBreakPoint(scriptDebugC.debugBreakPointS** _It) {
-        return (scriptDebugC.debugBreakPointS*)(*((long*)_It));
+        return *_It;
     }
 
     internal static unsafe scriptContainerClassListEntryS* IdentityClassEntry(scriptContainerClassListEntryS* _Ptr) {
@@ -704,7 +704,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptContainerClassListEntryS* DerefClassEntry(scriptContainerClassListEntryS** _It) {
-        return (scriptContainerClassListEntryS*)(*((long*)_It));
+        return *_It;
     }
 
     internal static unsafe ClassEntryAllocator* IdentityClassEntryAllocatorArg(ClassEntryAllocator* _Arg) {
@@ -730,7 +730,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptContainerFunctionListEntryS* DerefFunctionEntry(scriptContainerFunctionListEntryS** _It) {
-        return (scriptContainerFunctionListEntryS*)(*((long*)_It));
+        return *_It;
     }
 
     internal static unsafe FunctionEntryAllocator* IdentityFunctionEntryAllocatorArg(FunctionEntryAllocator* _Arg) {
@@ -750,7 +750,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptTypeInfoFuncParameterDescS* DerefParamDesc(scriptTypeInfoFuncParameterDescS** _It) {
-        return (scriptTypeInfoFuncParameterDescS*)(*((long*)_It));
+        return *_It;
     }
 
     internal static unsafe RuntimeObjectAllocator* IdentityRuntimeObjectAllocatorArg(RuntimeObjectAllocator* _Arg) {
@@ -762,16 +762,16 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptRuntimeObjectC* DerefRuntimeObject(scriptRuntimeObjectC** _It) {
-        return (scriptRuntimeObjectC*)(*((long*)_It));
+        return *_It;
     }
 
     internal static unsafe ushort* AllocUshortBufferGrow(WideCharAllocator* _Al, ulong* _Capacity) {
         ulong count;
         ushort* buffer;
-        *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
-        count = (ulong)(*((long*)_Capacity));
+        *_Capacity = *_Capacity + 1;
+        count = *_Capacity;
         buffer = AllocUshortArray(_Al, count);
-        *((long*)_Capacity) = (*((long*)_Capacity)) + -1;
+        *_Capacity = *_Capacity - 1;
         return buffer;
     }
 
@@ -782,11 +782,11 @@ internal partial class Module1 {
     internal static unsafe sbyte* AllocSbyteBufferGrow(CharAllocator* _Al, ulong* _Capacity) {
         ulong count;
         void* memory;
-        *((long*)_Capacity) = (*((long*)_Capacity)) + 1;
-        count = (ulong)(*((long*)_Capacity));
+        *_Capacity = *_Capacity + 1;
+        count = *_Capacity;
         // Requests of 4096 bytes or more go through AllocateAligned, while smaller non-zero
-        // requests use @new. The memory must later be released along the same path it was allocated
-        // on.
+        // requests use @new. The memory must later be released along the same path it was
+        // allocated on.
         if (count >= 4096) {
             memory = AllocateAligned(count);
         } else if (count != 0) {
@@ -796,12 +796,12 @@ internal partial class Module1 {
             // the incremented capacity wraps around to 0.
             memory = null;
         }
-        *((long*)_Capacity) = (*((long*)_Capacity)) + -1;
+        *_Capacity = *_Capacity - 1;
         return (sbyte*)memory;
     }
 
     internal static unsafe void AssignSbytePtrAlt(sbyte** _Obj, sbyte** value) {
-        *((long*)_Obj) = (*((long*)value));
+        *_Obj = *value;
     }
 
     internal static unsafe CharAllocator* IdentityCharAllocatorArgAlt(CharAllocator* _Arg) {
@@ -849,33 +849,23 @@ internal partial class Module1 {
     }
 
     internal static unsafe scriptDebugC.debugBreakPointS* AllocBreakPoints(BreakPointAllocator* _Al, ulong* _Count) {
-        scriptDebugC.debugBreakPointS* result;
-        result = AllocateBreakPointArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocateBreakPointArray(_Al, *_Count);
     }
 
     internal static unsafe scriptContainerClassListEntryS* AllocClassEntries(ClassEntryAllocator* _Al, ulong* _Count) {
-        scriptContainerClassListEntryS* result;
-        result = AllocateClassEntryArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocateClassEntryArray(_Al, *_Count);
     }
 
     internal static unsafe scriptContainerFunctionListEntryS* AllocFunctionEntries(FunctionEntryAllocator* _Al, ulong* _Count) {
-        scriptContainerFunctionListEntryS* result;
-        result = AllocateFunctionEntryArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocateFunctionEntryArray(_Al, *_Count);
     }
 
     internal static unsafe scriptTypeInfoFuncParameterDescS* AllocParamDescs(FuncParameterAllocator* _Al, ulong* _Count) {
-        scriptTypeInfoFuncParameterDescS* result;
-        result = AllocateParamDescArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocateParamDescArray(_Al, *_Count);
     }
 
     internal static unsafe scriptRuntimeObjectC* AllocRuntimeObjects(RuntimeObjectAllocator* _Al, ulong* _Count) {
-        scriptRuntimeObjectC* result;
-        result = AllocateRuntimeObjectArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocateRuntimeObjectArray(_Al, *_Count);
     }
 
     internal static unsafe scriptObjectDocumentationS* IdentityObjectDoc(scriptObjectDocumentationS* _Arg) {
@@ -899,15 +889,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe ushort* AllocUshortBuffer(WideCharAllocator* _Al, ulong* _Count) {
-        ushort* result;
-        result = AllocUshortArray(_Al, (ulong)(*((long*)_Count)));
-        return result;
+        return AllocUshortArray(_Al, *_Count);
     }
 
     internal static unsafe sbyte* AllocSbyteBuffer(CharAllocator* _Al, ulong* _Count) {
         ulong count;
         void* memory;
-        count = (ulong)(*((long*)_Count));
+        count = *_Count;
         // The same 4096-byte split applies here. The element size is one byte, so the count is
         // used directly as the byte count.
         if (count >= 4096) {
@@ -944,7 +932,7 @@ internal partial class Module1 {
         // Counts above long.MaxValue are rejected through ThrowBadArrayNewLength before multiplying
         // by 2, which keeps the byte count from wrapping past ulong.MaxValue. For example, 2^63
         // elements would need 2^64 bytes, which wraps to 0.
-        if (_Count > 9223372036854775807) {
+        if (_Count > long.MaxValue) {
             ThrowBadArrayNewLength();
         }
         // Each ushort takes 2 bytes. A count of 2048 becomes 4096 bytes and therefore goes to
@@ -1022,7 +1010,7 @@ internal partial class Module1 {
     internal static ulong DoubleCountChecked(ulong _Count) {
         // This uses the same guard as AllocUshortArray, so doubling the count cannot overflow a
         // ulong.
-        if (_Count > 9223372036854775807) {
+        if (_Count > long.MaxValue) {
             ThrowBadArrayNewLength();
         }
         return _Count * 2;

@@ -730,11 +730,11 @@ internal partial class Module1
         if ((flags & 1u) != 0)
         {
             if ((flags & 4u) == 0)
-                delete((void*)e);
+                delete(e);
             else
-                delete((void*)e, 24);
+                delete(e, 24);
         }
-        return (void*)e;
+        return e;
     }
     internal static unsafe void DisposeNoOp(std.OtValue* e)
     {
@@ -770,7 +770,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ushort* CopyChars(ushort* _First1, ushort* _First2, ulong _Count)
     {
-        memmove((void*)_First1, (void*)_First2, _Count * 2);
+        memmove(_First1, _First2, _Count * 2);
         return _First1;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -840,7 +840,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.AfbHolder* ConstructVariadic(std.AfbHolder* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
-        std._Zero_then_variadic_args_t _Hidden = *r;
         ConstructAllocator((StringAllocator*)e);
         ConstructEmptyVector((std.AewHandle*)e);
         return e;
@@ -855,7 +854,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.AfbHolderAlt* ConstructVariadic(std.AfbHolderAlt* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
-        std._Zero_then_variadic_args_t _Hidden = *r;
         ConstructAllocator((QStringAllocator*)e);
         ConstructEmptyVector((std.AeyHandle*)e);
         return e;
@@ -878,11 +876,11 @@ internal partial class Module1
         if ((flags & 1u) != 0)
         {
             if ((flags & 4u) == 0)
-                delete((void*)e);
+                delete(e);
             else
-                delete((void*)e, 32);
+                delete(e, 32);
         }
-        return (void*)e;
+        return e;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.na* PassThroughAssign(std.na* e, std.na* other)

@@ -121,17 +121,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void RunGlobalCleanup()
     {
-        mzRunGlobalCleanupFor((void*)GlobalObject);
+        mzRunGlobalCleanupFor(GlobalObject);
     }
 
     internal static void RunGlobalCleanupFromTerminate(p_global_terminate* e)
     {
-        mzRunGlobalCleanupFor((void*)GlobalObject);
+        mzRunGlobalCleanupFor(GlobalObject);
     }
 
     internal static void RunGlobalCleanupAtExit()
     {
-        mzRunGlobalCleanupFor((void*)GlobalObject);
+        mzRunGlobalCleanupFor(GlobalObject);
     }
 
     internal static void ThrowNestedLoadException(Exception innerException, Exception nestedException)

@@ -47,10 +47,7 @@ public partial class netScriptDelegateEventTarget : IDisposable
         }
         else
         {
-            EventInfo obj = eventInfo;
-            Delegate delegateHandler = this.delegateHandler;
-            object sender = this.sender;
-            obj.RemoveEventHandler(sender, delegateHandler);
+            eventInfo.RemoveEventHandler(sender, delegateHandler);
             // The fields are cleared only after RemoveEventHandler returns. If that call throws,
             // the stored state remains for a retry.
             this.sender = null;

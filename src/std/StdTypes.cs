@@ -15,7 +15,7 @@ namespace std
         [SpecialName]
         public unsafe static void Destroy(exception_ptr* _This)
         {
-            Module1.__ExceptionPtrDestroy((void*)_This);
+            Module1.__ExceptionPtrDestroy(_This);
         }
     }
 

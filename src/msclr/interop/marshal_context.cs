@@ -14,13 +14,13 @@ namespace msclr.interop
         /// </summary>
         private unsafe void FreeBuffer()
         {
-            Module1.DeleteArray((void*)_ptr);
+            Module1.DeleteArray(_ptr);
             GC.KeepAlive(this);
         }
 
         private unsafe void Cleanup()
         {
-            Module1.DeleteArray((void*)_ptr);
+            Module1.DeleteArray(_ptr);
             GC.KeepAlive(this);
         }
 
@@ -28,7 +28,7 @@ namespace msclr.interop
         {
             if (bone)
             {
-                Module1.DeleteArray((void*)_ptr);
+                Module1.DeleteArray(_ptr);
                 _ptr = null;
                 GC.KeepAlive(this);
             }
