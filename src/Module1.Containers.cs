@@ -1089,7 +1089,7 @@ internal partial class Module1 {
         DestroyHandle((std.aeq*)self);
     }
 
-    internal static unsafe void ReleaseQString(AdzValue* self) {
+    internal static unsafe void ReleaseQString(QStringValue* self) {
         DestroyQString((QString*)self);
     }
 }

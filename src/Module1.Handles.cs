@@ -709,12 +709,12 @@ internal partial class Module1
     {
         return e;
     }
-    internal static unsafe std.AemHandle* ConstructWithArgs(std.AemHandle* e, std.PointerSlot* first, std.AewHandle* second)
+    internal static unsafe std.AemHandle* ConstructWithArgs(std.AemHandle* e, std.PointerSlot* first, std.StringVectorValue* second)
     {
         ConstructPair((std.aez*)e, first, second);
         return e;
     }
-    internal static unsafe std.AeoHandle* ConstructWithArgs(std.AeoHandle* e, std.AexSlot* first, std.AeyHandle* second)
+    internal static unsafe std.AeoHandle* ConstructWithArgs(std.AeoHandle* e, std.AexSlot* first, std.QStringVectorValue* second)
     {
         ConstructPair((std.afc*)e, first, second);
         return e;
@@ -742,7 +742,7 @@ internal partial class Module1
     internal static unsafe void DisposeNoOp(std.OuValue* e)
     {
     }
-    internal static unsafe std.aep* ConstructWithArgs(std.aep* e, std.AexSlot* first, std.AeyHandle* second)
+    internal static unsafe std.aep* ConstructWithArgs(std.aep* e, std.AexSlot* first, std.QStringVectorValue* second)
     {
         ConstructPair((std.afc*)e, first, second);
         return e;
@@ -753,7 +753,7 @@ internal partial class Module1
     internal static unsafe void DisposeNoOp(std.OyValue* e)
     {
     }
-    internal static unsafe std.AdzValue* PassThrough(std.AdzValue* _Val)
+    internal static unsafe std.QStringValue* PassThrough(std.QStringValue* _Val)
     {
         return _Val;
     }
@@ -830,21 +830,21 @@ internal partial class Module1
     {
         return _Len;
     }
-    internal static unsafe std.AewHandle* PassThrough(std.AewHandle* _Val)
+    internal static unsafe std.StringVectorValue* PassThrough(std.StringVectorValue* _Val)
     {
         return _Val;
     }
     /// <summary>
     /// The order is ConstructAllocator on the string allocator part, then ConstructEmptyVector on
-    /// the handle part, the same as in the zero-argument overload.
+    /// the vector part, the same as in the zero-argument overload.
     /// </summary>
     internal static unsafe std.AfbHolder* ConstructVariadic(std.AfbHolder* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
         ConstructAllocator((StringAllocator*)e);
-        ConstructEmptyVector((std.AewHandle*)e);
+        ConstructEmptyVector((std.StringVectorValue*)e);
         return e;
     }
-    internal static unsafe std.AeyHandle* PassThrough(std.AeyHandle* _Val)
+    internal static unsafe std.QStringVectorValue* PassThrough(std.QStringVectorValue* _Val)
     {
         return _Val;
     }
@@ -855,10 +855,10 @@ internal partial class Module1
     internal static unsafe std.AfbHolderAlt* ConstructVariadic(std.AfbHolderAlt* e, std._One_then_variadic_args_t tag, zalrorio.ScriptObjectRef* _Val1, std._Zero_then_variadic_args_t* r)
     {
         ConstructAllocator((QStringAllocator*)e);
-        ConstructEmptyVector((std.AeyHandle*)e);
+        ConstructEmptyVector((std.QStringVectorValue*)e);
         return e;
     }
-    internal static unsafe std.AdzValue* PassThrough2(std.AdzValue* _Val)
+    internal static unsafe std.QStringValue* PassThrough2(std.QStringValue* _Val)
     {
         return _Val;
     }
@@ -910,13 +910,13 @@ internal partial class Module1
     internal static unsafe std.StringAllocatorHolder* ConstructVariadic(std.StringAllocatorHolder* e, std._Zero_then_variadic_args_t tag)
     {
         ConstructAllocator((StringAllocator*)e);
-        ConstructEmptyVector((std.AewHandle*)e);
+        ConstructEmptyVector((std.StringVectorValue*)e);
         return e;
     }
     internal static unsafe std.QStringHolder* ConstructVariadic(std.QStringHolder* e, std._Zero_then_variadic_args_t tag)
     {
         ConstructAllocator((QStringAllocator*)e);
-        ConstructEmptyVector((std.AeyHandle*)e);
+        ConstructEmptyVector((std.QStringVectorValue*)e);
         return e;
     }
     internal static unsafe bool* PassThrough(bool* _Arg)

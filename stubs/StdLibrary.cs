@@ -222,27 +222,27 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void ConstructEmptyVector(std.AewHandle* self)
+    internal static void ConstructEmptyVector(std.StringVectorValue* self)
     {
         ((long*)self)[0] = 0;
         ((long*)self)[1] = 0;
         ((long*)self)[2] = 0;
     }
 
-    internal static void ConstructEmptyVector(std.AeyHandle* self)
+    internal static void ConstructEmptyVector(std.QStringVectorValue* self)
     {
         ((long*)self)[0] = 0;
         ((long*)self)[1] = 0;
         ((long*)self)[2] = 0;
     }
 
-    internal static void ConstructPair(std.aez* self, std.PointerSlot* first, std.AewHandle* second)
+    internal static void ConstructPair(std.aez* self, std.PointerSlot* first, std.StringVectorValue* second)
     {
         ((long*)self)[0] = *(long*)first;
         ((long*)self)[1] = *(long*)second;
     }
 
-    internal static void ConstructPair(std.afc* self, std.AexSlot* first, std.AeyHandle* second)
+    internal static void ConstructPair(std.afc* self, std.AexSlot* first, std.QStringVectorValue* second)
     {
         ((long*)self)[0] = *(long*)first;
         ((long*)self)[1] = *(long*)second;

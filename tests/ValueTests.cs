@@ -59,7 +59,7 @@ namespace ScriptBridge.Tests
             mzComVariantC.ClearVariant((mzComVariantC*)&original);
             Assert.Equal(0, original);
             Assert.Same(target, Target(&copy));
-            Module1.ReleaseQString((std.AdzValue*)&copy);
+            Module1.ReleaseQString((std.QStringValue*)&copy);
             Assert.Equal(0, copy);
         }
 

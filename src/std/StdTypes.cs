@@ -80,14 +80,14 @@ namespace std
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct AewHandle
+    internal struct StringVectorValue
     {
         private long _first;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 24)]
     [NativeCppClass]
-    internal struct AeyHandle
+    internal struct QStringVectorValue
     {
         private long _first;
     }
@@ -175,7 +175,7 @@ namespace std
     // Eight-byte slots: a pointer, or a GC handle as an integer.
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AdzValue
+    internal struct QStringValue
     {
         private long _value;
     }
@@ -189,7 +189,7 @@ namespace std
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AjuSlot
+    internal struct TypeIdTuple
     {
         private long _value;
     }
