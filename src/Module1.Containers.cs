@@ -240,7 +240,7 @@ internal partial class Module1 {
         FreeFuncParameterVector(self);
     }
 
-    internal static unsafe ulong MaxSizeWideString(WideString* self) {
+    internal static unsafe ulong MaxSizeWideString(wstring* self) {
         // This is one less than long.MaxValue, unlike MaxSizeWideCharAllocator, which returns
         // long.MaxValue itself.
         return 9223372036854775806;
@@ -331,11 +331,11 @@ internal partial class Module1 {
         return self;
     }
 
-    internal static unsafe WideCharAllocator* CastWideStringToAllocator(WideString* self) {
+    internal static unsafe WideCharAllocator* CastWideStringToAllocator(wstring* self) {
         return (WideCharAllocator*)self;
     }
 
-    internal static unsafe WideCharAllocator* CastWideStringToAllocatorView(WideString* self) {
+    internal static unsafe WideCharAllocator* CastWideStringToAllocatorView(wstring* self) {
         return (WideCharAllocator*)self;
     }
 
@@ -350,11 +350,11 @@ internal partial class Module1 {
         return long.MaxValue;
     }
 
-    internal static unsafe CharAllocator* CastNarrowStringToAllocator(NarrowString* self) {
+    internal static unsafe CharAllocator* CastNarrowStringToAllocator(@string* self) {
         return (CharAllocator*)self;
     }
 
-    internal static unsafe CharAllocator* CastNarrowStringToAllocatorView(NarrowString* self) {
+    internal static unsafe CharAllocator* CastNarrowStringToAllocatorView(@string* self) {
         return (CharAllocator*)self;
     }
 
@@ -417,7 +417,7 @@ internal partial class Module1 {
         return (WideCharAllocator*)self;
     }
 
-    internal static unsafe void CopyWideString(WideString* self, WideString* _Right) {
+    internal static unsafe void CopyWideString(wstring* self, wstring* _Right) {
     }
 
     internal static unsafe void DisposeOvBxtyAlt(OvValue._Bxty* self) {
@@ -434,7 +434,7 @@ internal partial class Module1 {
         return (CharAllocator*)self;
     }
 
-    internal static unsafe void CopyNarrowString(NarrowString* self, NarrowString* _Right) {
+    internal static unsafe void CopyNarrowString(@string* self, @string* _Right) {
     }
 
     internal static unsafe void DisposeOyBxtyAlt(OyValue._Bxty* self) {
@@ -622,7 +622,7 @@ internal partial class Module1 {
         ReallocateRuntimeObjects(self, _Newcapacity);
     }
 
-    internal static unsafe ulong MaxSizeNarrowString(NarrowString* self) {
+    internal static unsafe ulong MaxSizeNarrowString(@string* self) {
         return long.MaxValue;
     }
 

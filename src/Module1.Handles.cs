@@ -697,7 +697,7 @@ internal partial class Module1
     /// CopyConstructWideString copies from the source. Without the check, the source would be
     /// cleared before it is read.
     /// </summary>
-    internal static unsafe std.WideString* AssignFrom(std.WideString* e, std.WideString* _Right)
+    internal static unsafe std.wstring* AssignFrom(std.wstring* e, std.wstring* _Right)
     {
         if (e == _Right)
             return e;
@@ -807,7 +807,7 @@ internal partial class Module1
     {
         return (ScriptAllocatorBase*)e;
     }
-    internal static unsafe std.WideString* PassThrough(std.WideString* _Arg)
+    internal static unsafe std.wstring* PassThrough(std.wstring* _Arg)
     {
         return _Arg;
     }
@@ -819,7 +819,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe std.WideString* PassThrough2(std.WideString* _Val)
+    internal static unsafe std.wstring* PassThrough2(std.wstring* _Val)
     {
         return _Val;
     }

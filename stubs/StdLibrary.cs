@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the wide string's buffer, which holds capacity + 1 chars, and empties the string.
     /// </summary>
-    internal static void FreeWideString(std.WideString* self)
+    internal static void FreeWideString(std.wstring* self)
     {
         long* words = (long*)self;
         FreeBlock((void*)words[0], (ulong)(words[2] + 1) * 2);
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
         words[2] = 0;
     }
 
-    internal static void CopyConstructWideString(std.WideString* e, std.WideString* r)
+    internal static void CopyConstructWideString(std.wstring* e, std.wstring* r)
     {
         long* words = (long*)e;
         ulong length = (ulong)((long*)r)[1];
@@ -263,12 +263,12 @@ internal unsafe partial class Module1
         DestroyHandleWord(self);
     }
 
-    internal static void DestroyPath(std.filesystem.PathBuffer* self)
+    internal static void DestroyPath(std.filesystem.path* self)
     {
         DestroyHandleWord(self);
     }
 
-    internal static void CopyConstructPath(std.filesystem.PathBuffer* self, std.filesystem.PathBuffer* other)
+    internal static void CopyConstructPath(std.filesystem.path* self, std.filesystem.path* other)
     {
         CopyHandleValue(self, other, 48);
     }

@@ -62,10 +62,10 @@ namespace ScriptBridge.Tests
             long* empty = (long*)Module1.@new(24);
             empty[0] = empty[1] = empty[2] = 0;
 
-            Module1.AssignFrom((std.WideString*)empty, (std.WideString*)source);
-            Module1.AssignFrom((std.WideString*)used, (std.WideString*)source);
+            Module1.AssignFrom((std.wstring*)empty, (std.wstring*)source);
+            Module1.AssignFrom((std.wstring*)used, (std.wstring*)source);
             long buffer = source[0];
-            Module1.AssignFrom((std.WideString*)source, (std.WideString*)source);
+            Module1.AssignFrom((std.wstring*)source, (std.wstring*)source);
 
             Assert.Equal("hello", Read(empty));
             Assert.Equal("hello", Read(used));
@@ -75,7 +75,7 @@ namespace ScriptBridge.Tests
             Assert.Equal("hello", Read(source));
             foreach (long* words in new[] { (IntPtr)source, (IntPtr)used, (IntPtr)empty })
             {
-                Module1.FreeWideString((std.WideString*)words);
+                Module1.FreeWideString((std.wstring*)words);
                 Module1.delete(words);
             }
         }

@@ -69,12 +69,12 @@ namespace ScriptBridge.Tests
             var target = new object();
             long* path = stackalloc long[6] { Handle(target), 1, 2, 3, 4, 5 };
             long* copy = stackalloc long[6];
-            std.filesystem.PathBuffer.CopyFrom((std.filesystem.PathBuffer*)copy, (std.filesystem.PathBuffer*)path);
-            std.filesystem.PathBuffer.Destroy((std.filesystem.PathBuffer*)path);
-            std.filesystem.PathBuffer.Destroy((std.filesystem.PathBuffer*)path);
+            std.filesystem.path.CopyFrom((std.filesystem.path*)copy, (std.filesystem.path*)path);
+            std.filesystem.path.Destroy((std.filesystem.path*)path);
+            std.filesystem.path.Destroy((std.filesystem.path*)path);
             Assert.Same(target, Target(copy));
             Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, new[] { copy[1], copy[2], copy[3], copy[4], copy[5] });
-            std.filesystem.PathBuffer.Destroy((std.filesystem.PathBuffer*)copy);
+            std.filesystem.path.Destroy((std.filesystem.path*)copy);
         }
 
         [Fact]

@@ -120,18 +120,18 @@ namespace std
         private long _first;
     }
 
-    // Strings: word 0 the buffer or null, word 1 the length, word 2 the capacity. WideString holds
-    // 16-bit chars, NarrowString bytes.
+    // Strings: word 0 the buffer or null, word 1 the length, word 2 the capacity. wstring holds
+    // 16-bit chars, string bytes.
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    internal struct WideString
+    internal struct wstring
     {
         private long _buffer;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 32)]
     [NativeCppClass]
-    internal struct NarrowString
+    internal struct @string
     {
         private long _buffer;
     }
@@ -350,12 +350,12 @@ namespace std.filesystem
     [StructLayout(LayoutKind.Sequential, Size = 48)]
     [UnsafeValueType]
     [NativeCppClass]
-    internal struct PathBuffer
+    internal struct path
     {
         private long _data;
 
         [SpecialName]
-        public unsafe static void CopyFrom(PathBuffer* _This, PathBuffer* _Right)
+        public unsafe static void CopyFrom(path* _This, path* _Right)
         {
             if (_This != null)
             {
@@ -364,7 +364,7 @@ namespace std.filesystem
         }
 
         [SpecialName]
-        public unsafe static void Destroy(PathBuffer* _This)
+        public unsafe static void Destroy(path* _This)
         {
             Module1.DestroyPath(_This);
         }
