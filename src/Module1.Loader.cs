@@ -13,7 +13,7 @@ internal unsafe partial class Module1
     /// Stores the type-id pointer in the first eight bytes of the slot and returns the slot so
     /// calls can be chained. The tag argument only selects this overload and is never read.
     /// </summary>
-    internal static std.TypeIdTuple* InitValueHandle(std.TypeIdTuple* e, std._Exact_args_t unused, scriptTypeIdT* _This_arg)
+    internal static std.TypeIdTuple* InitTypeIdTuple(std.TypeIdTuple* e, std._Exact_args_t unused, scriptTypeIdT* _This_arg)
     {
         *(long*)e = (long)_This_arg;
         return e;
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Reads back the pointer that InitValueHandle or InitAkc wrote into the first eight bytes.
+    /// Reads back the pointer that InitTypeIdTuple or InitAkc wrote into the first eight bytes.
     /// </summary>
     internal static scriptTypeIdT* GetScriptTypeId(std.TypeIdTuple* _Tuple)
     {

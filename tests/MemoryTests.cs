@@ -132,7 +132,7 @@ namespace ScriptBridge.Tests
         }
 
         [Fact]
-        public void AnNjHolderHandsItsBufferOnOnce()
+        public void ACharBufferHolderHandsItsBufferOnOnce()
         {
             long holder = 0;
             Module1.AllocCharBuffer((CharBufferHolder*)&holder, 32);
